@@ -10,7 +10,16 @@ namespace Jalterio.Meltetec.DataAccess.DataManager
     public enum KOfQ
     {
         SQLSELECT_DATASET = 0,
-        SQLOPERATION_NULL = 1
+        SQLOPERATION_NULL = 1,
+        // Noms employés par la couche DataAccess : ceux qui servent à des SELECT rendent le DataSet.
+        Query = SQLSELECT_DATASET,
+        SELECT = SQLSELECT_DATASET,
+        DataSetType = SQLSELECT_DATASET,
+        kDataSet = SQLSELECT_DATASET,
+        OneScalar = SQLSELECT_DATASET,
+        WithoutModification = SQLSELECT_DATASET,
+        One = SQLOPERATION_NULL,
+        AnyQ = SQLOPERATION_NULL
     }
 
     public class DBTool
