@@ -7,5 +7,5 @@ dotnet build Meltetec.slnx -c Release -nologo -v q
 cd 004_JalterioMeltetec/bin/Release
 export MONO_IOMAP=all
 # Première exécution : le stand-in de SQL Server crée la base et l'état d'installation.
-if [ ! -f Data/Meltetec.db ] && [ -f SqlServer.dll ]; then mono SqlServer.dll setup; fi
+if [ ! -f Data/Meltetec.db ] && [ -f SqlServer.exe ]; then mono SqlServer.exe setup; fi
 if [ -n "$DISPLAY" ]; then exec mono Meltetec.exe "$@"; else exec xvfb-run -a mono Meltetec.exe "$@"; fi
