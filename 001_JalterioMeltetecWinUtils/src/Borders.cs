@@ -33,7 +33,7 @@ namespace Jalterio.Meltetec.Win.Utils
 		/// <summary>
 		/// Sides not listed in the array stay Border.Empty; a null array throws in SetBorders.
 		/// </summary>
-		public Borders ( Border border, BorderSides[] borderSides )
+		public Borders ( Border border, params BorderSides[] borderSides )
 		{
 			borderLeft = borderRight = borderTop = borderBottom = Border.Empty;
 			SetBorders ( border, borderSides );

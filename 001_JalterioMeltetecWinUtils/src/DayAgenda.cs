@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Jalterio.Meltetec.BusinessRules;
-using Jalterio.Meltetec.BusinessRules.Common;
 
 namespace Jalterio.Meltetec.Win.Utils
 {
@@ -226,7 +225,7 @@ namespace Jalterio.Meltetec.Win.Utils
 				if(dates.Length > 1)	// semaine
 				{
 					title = specialists[0].FullName 
-						+ string.Format(this.dic.Definitions["WeeksTitle"]
+						+ string.Format((string)this.dic.Definitions["WeeksTitle"]
 										, dates[0].ToString("dd MMMM"), dates[dates.Length-1].ToString("dd MMMM yyyy"));
 				}
 				else	// jour
@@ -662,16 +661,16 @@ namespace Jalterio.Meltetec.Win.Utils
 			if(displayWeek == true)
 			{
 				this.checkBoxSwitchMode.ImageIndex = 1;
-				this.toolTip.SetToolTip(this.checkBoxSwitchMode, this.dic.Definitions["ToolTipDayMode"]);
+				this.toolTip.SetToolTip(this.checkBoxSwitchMode, (string)this.dic.Definitions["ToolTipDayMode"]);
 				
-				this.lblTitre.Text = this.dic.Definitions["TitleHebdoMode"];
+				this.lblTitre.Text = (string)this.dic.Definitions["TitleHebdoMode"];
 			}
 			else
 			{
 				this.checkBoxSwitchMode.ImageIndex = 0;
-				this.toolTip.SetToolTip(this.checkBoxSwitchMode, this.dic.Definitions["ToolTipHebdoMode"]);
+				this.toolTip.SetToolTip(this.checkBoxSwitchMode, (string)this.dic.Definitions["ToolTipHebdoMode"]);
 				
-				this.lblTitre.Text = this.dic.Definitions["TitleDayMode"];
+				this.lblTitre.Text = (string)this.dic.Definitions["TitleDayMode"];
 			}
 		}
 		#endregion

@@ -28,7 +28,10 @@ namespace Jalterio.Meltetec.Win.Utils
 	{
 		Small,
 		Medium,
-		Large
+		Large,
+		Normal = Medium,
+		normal = Medium,
+		Big = Large
 	}
 
 	#region InitUserControl
@@ -37,7 +40,11 @@ namespace Jalterio.Meltetec.Win.Utils
 		Text,
 		Numeric,
 		PhoneNumber,
-		Date
+		Date,
+		NormalText = Text,
+		Number = Numeric,
+		Phone = PhoneNumber,
+		dt = Date
 	}
 	#endregion
 	#endregion

@@ -28,6 +28,14 @@ namespace Jalterio.Meltetec.Win.Utils
 		}
 
 		/// <summary>
+		/// Columns constructor used with a DataSet as data, for a text column
+		/// </summary>
+		public PrintingColumn(string columnName, string columnCaption, int percentageSize)
+			: this(columnName, columnCaption, percentageSize, PrintingColumnType.Text)
+		{
+		}
+
+		/// <summary>
 		/// Get the column name in the DataSet
 		/// </summary>
 		public string ColumnName

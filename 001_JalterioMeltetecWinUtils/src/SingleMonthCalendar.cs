@@ -6,6 +6,7 @@ namespace Jalterio.Meltetec.Win.Utils
 	using System.Collections;
 	using Infragistics.Win.UltraWinSchedule;
 	using Jalterio.Meltetec.BusinessRules;
+	using Color = System.Drawing.Color;
 
 	/// <summary>
 	/// Summary description for SingleMonthCalendar.

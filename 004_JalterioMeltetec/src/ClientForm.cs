@@ -427,7 +427,7 @@ namespace Jalterio.Meltetec
 			//Imprime la fiche client
 			ClientReport report = new ClientReport(client);
 
-			QuestionGroupCollection questGroupCollection = QuestionGroupManager.GetAllQuestionGroup();
+			System.Collections.ArrayList questGroupCollection = QuestionGroupManager.GetAllQuestionGroup();
 
 			foreach(QuestionGroup questGroup in questGroupCollection)
 			{
@@ -443,7 +443,7 @@ namespace Jalterio.Meltetec
 		{
 			ProfilGroup profGroup = new ProfilGroup(questGroup.Name);
 
-			QuestionCollection questionCollection = QuestionManager.GetQuestionsFromGroup(questGroup.CodeQuestionGroup);
+			System.Collections.ArrayList questionCollection = QuestionManager.GetQuestionsFromGroup(questGroup.CodeQuestionGroup);
 
 			foreach(Question question in questionCollection)
 			{

@@ -8,12 +8,9 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Jalterio.Meltetec.BusinessRules;
-using Jalterio.Meltetec.Data;
-using Jalterio.Meltetec.Utils;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinDock;
 using System.Runtime.InteropServices;
-using Jalterio.Meltetec.Enum;
 
 namespace Jalterio.Meltetec
 {

@@ -2,14 +2,12 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Jalterio.Meltetec.Win.Utils;
-using Jalterio.Meltetec.WinSqlModule;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinSchedule;
 using Jalterio.Meltetec.BusinessRules;
-using Jalterio.Meltetec.Win.Forms;
 
 
 namespace Jalterio.Meltetec
@@ -53,7 +51,7 @@ namespace Jalterio.Meltetec
 				}
 
 				string message = "";
-				ConcurrencyError error = AppointmentManager.CheckConcurrency(appTemp, ref message);
+				ConcurrencyError error = AppointmentManager.CheckConcurrency(appTemp, out message);
 				if (error != ConcurrencyError.NoError)
 				{
 					MessageBox.Show(((string)this.dic.Definitions[message]).Replace("/n", "\n"), (string)this.dic.Definitions["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -282,7 +280,7 @@ namespace Jalterio.Meltetec
 			// First check looks only at the target slot: whether another user has the agenda
 			// loaded or has changed the booking at that spot. Either error aborts the paste before
 			// anything is written, and the clipboard is kept.
-			error = AppointmentManager.CheckConcurrency(appTemp, ref message, ConcurrencyError.AgendaAlreadyLoaded, ConcurrencyError.AgendaAppointmentModified);
+			error = AppointmentManager.CheckConcurrency(appTemp, out message, ConcurrencyError.AgendaAlreadyLoaded, ConcurrencyError.AgendaAppointmentModified);
 			if (error != ConcurrencyError.NoError)
 			{
 				if (error == ConcurrencyError.AgendaAppointmentModified)
@@ -301,7 +299,7 @@ namespace Jalterio.Meltetec
 			Appointment appTemp2 = appTemp;
 			// Second pass over the same target, limited to AgendaAlreadyLoaded. appTemp2 refers to
 			// the same object as appTemp, not a copy.
-			error = AppointmentManager.CheckConcurrency(appTemp2, ref message, ConcurrencyError.AgendaAlreadyLoaded);
+			error = AppointmentManager.CheckConcurrency(appTemp2, out message, ConcurrencyError.AgendaAlreadyLoaded);
 			if (error == ConcurrencyError.AgendaAlreadyLoaded)
 			{
 				MessageBox.Show(((string)this.dic.Definitions[message]).Replace("/n", "\n"), (string)this.dic.Definitions["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -317,7 +315,7 @@ namespace Jalterio.Meltetec
 				// For a cut, the source booking must still have the date it had when it was cut.
 				// If another user moved it, pasting would move a stale copy, so the cut is dropped
 				// instead.
-				error = AppointmentManager.CheckConcurrency(appTemp3, ref message, ConcurrencyError.DatesModified);
+				error = AppointmentManager.CheckConcurrency(appTemp3, out message, ConcurrencyError.DatesModified);
 				if (error == ConcurrencyError.DatesModified)
 				{
 					MessageBox.Show(((string)this.dic.Definitions[message]).Replace("/n", "\n"), (string)this.dic.Definitions["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -330,7 +328,7 @@ namespace Jalterio.Meltetec
 				}
 
 				Appointment appTemp4 = appTemp;
-				error = AppointmentManager.CheckConcurrency(appTemp4, ref message, ConcurrencyError.AgendaAppointmentModified);
+				error = AppointmentManager.CheckConcurrency(appTemp4, out message, ConcurrencyError.AgendaAppointmentModified);
 				if (error != ConcurrencyError.NoError)
 				{
 					// Cut path, second check: re-checks the target slot against what the agenda
@@ -348,7 +346,7 @@ namespace Jalterio.Meltetec
 			else
 			{
 				Appointment appTemp5 = this.clipBoard;
-				error = AppointmentManager.CheckConcurrency(appTemp5, ref message, ConcurrencyError.DatesModified);
+				error = AppointmentManager.CheckConcurrency(appTemp5, out message, ConcurrencyError.DatesModified);
 				if (error == ConcurrencyError.DatesModified)
 				{
 					MessageBox.Show(((string)this.dic.Definitions[message]).Replace("/n", "\n"), (string)this.dic.Definitions["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -363,7 +361,7 @@ namespace Jalterio.Meltetec
 				Appointment appTemp6 = appTemp;
 				// Copy path: unlike the cut path, only AgendaAppointmentModified aborts here, and
 				// the clipboard is kept so the user can paste again after the refresh.
-				error = AppointmentManager.CheckConcurrency(appTemp6, ref message, ConcurrencyError.AgendaAppointmentModified);
+				error = AppointmentManager.CheckConcurrency(appTemp6, out message, ConcurrencyError.AgendaAppointmentModified);
 				if (error == ConcurrencyError.AgendaAppointmentModified)
 				{
 					MessageBox.Show(((string)this.dic.Definitions[message]).Replace("/n", "\n"), (string)this.dic.Definitions["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 using Jalterio.Meltetec.Win.Utils;
-using Jalterio.Meltetec.Win.Utils.Laucher;
 using Jalterio.Meltetec.BusinessRules; 
 namespace Jalterio.Meltetec
 {

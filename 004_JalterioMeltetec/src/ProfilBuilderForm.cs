@@ -16,7 +16,7 @@ namespace Jalterio.Meltetec
 	/// <summary>
 	/// A child window. 
 	/// </summary>
-    public class ProfilBuilderForm : Jalterio.Meltetec.Win.Utils.FrameForm
+    public class ProfilBuilderForm : Jalterio.Meltetec.FrameForm
     {
         private System.Windows.Forms.Panel panelGeneral;
         private System.Windows.Forms.Splitter splitter;

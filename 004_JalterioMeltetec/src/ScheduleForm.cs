@@ -137,7 +137,7 @@ namespace Jalterio.Meltetec
 			
 			vecAppTypes = appTypeManager.GetAppointmentTypeList();
 
-			ValueList valueListApptType = new ValueList();
+			Infragistics.Win.ValueList valueListApptType = new Infragistics.Win.ValueList();
 			for (int i = 0;i<vecAppTypes.Count;i++)
 			{
 				valueListApptType.ValueListItems.Add(((AppointmentType)vecAppTypes[i]));

@@ -418,13 +418,13 @@ namespace Jalterio.Meltetec
 		//-----------------------------------------------------------------------------------------
 		//
 		//-----------------------------------------------------------------------------------------
-		private ValueList GetGroupsValueList()
+		private Infragistics.Win.ValueList GetGroupsValueList()
 		{					
 			// Reloads the groups, so the dropdown reflects groups created or changed elsewhere.
 			specialistGroups.RefreshData();
 			Hashtable list = specialistGroups.ListSpecialistGroups;
 
-			ValueList valueList = new ValueList();
+			Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
 
 			foreach( string s in list.Values)
 				valueList.ValueListItems.Add(s);

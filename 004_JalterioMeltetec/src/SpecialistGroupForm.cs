@@ -217,7 +217,7 @@ namespace Jalterio.Meltetec
 					Hashtable groupe=new Hashtable();
 					groupe.Add(id,saisieGroupe.Value.Trim());				
 				//On met à jour tous les admins pour leur permettre de changer les spécialistes de chacun
-					UserArrayList myAdmins=UserManager.GetUserFromGroup("Administrateur");
+					ArrayList myAdmins=UserManager.GetUserFromGroup("Administrateur");
 					foreach(User myUser in myAdmins)
 					{
 						SecurityManager.AddAccessSpecialistGroup(myUser.CodeUser,groupe);
@@ -272,7 +272,7 @@ namespace Jalterio.Meltetec
 					Hashtable groupe=new Hashtable();
 					groupe.Add(((SpecialistGroup)this.listBoxGroups.Items[listBoxGroups.SelectedIndex]).CodeSpecialistGroup,((SpecialistGroup)this.listBoxGroups.Items[listBoxGroups.SelectedIndex]).GroupName);				
 					//On met à jour tous les usagers pour leur enlever l'accès au groupe
-					UserArrayList myAllUsers=UserManager.GetAllUsers(true);
+					ArrayList myAllUsers=UserManager.GetAllUsers(true);
 					foreach(User myUser in myAllUsers)
 					{
 						SecurityManager.DeleteAccessSpecialistGroup(myUser.CodeUser,groupe);

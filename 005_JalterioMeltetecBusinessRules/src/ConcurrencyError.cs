@@ -10,6 +10,13 @@ namespace Jalterio.Meltetec.BusinessRules
 		AppointmentType,
 		Appointment,
 		AppointmentCut,
-		None
+		None,
+		// Names used by the forms, each equal to the check it stands for
+		NoError = None,
+		NoConflict = None,
+		SpecialistAlreadyLoaded = Specialist,
+		AgendaAlreadyLoaded = Schedule,
+		AgendaAppointmentModified = Appointment,
+		DatesModified = AppointmentCut
 	}
 }
