@@ -1,0 +1,45 @@
+using System;
+using System.Collections;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Jalterio.Meltetec.BusinessRules;
+using Jalterio.Meltetec.Initialization;
+using Jalterio.Meltetec.Win.Utils;
+using Xunit;
+
+namespace Jalterio.Meltetec.Tests
+{
+	/// <summary>
+	/// Chaque écran se construit avec ses ressources et prend ses textes français dans son
+	/// dictionnaire.
+	/// </summary>
+	public class FormsTests : ProgramTest
+	{
+		[Fact]
+		public void EveryScreenOpensWithItsFrenchTexts()
+		{
+			Client client = ClientManager.GetClient2(1);
+			Appointment appointment = new Appointment();
+			appointment.DateTimeAppointment = Monday.AddDays(1).AddHours(9);
+			appointment.Specialist = SpecialistManager.GetSpecialist(1);
+			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(1);
+			appointment.Description = "";
+			appointment.Etat = "";
+			Control[] screens = {
+				new IndexForm(), new AboutMeltetecForm(), new AlertControl(true), new AlertSetterForm(appointment),
+				new AppointmentRegisterForm(appointment), new AppointmentTypeForm(), new ClientForm(true), new DoubleAlertControl(),
+				new InputForm(), new LoginForm(), new OptionsForm(), new PrintingForm(new PrintDocument()),
+				new ProfilBuilderForm(), new ProfilForm(client), new QuickStartForm(),
+				new ScheduleForm(new ArrayList(new DateTime[] { Monday }), new ArrayList(new Specialist[] { SpecialistManager.GetSpecialist(1) })),
+				new SearchAppointmentForm(false), new SearchClientForm(), new SpecialistForm(),
+				new SpecialistGroupAccessForm(UserManager.GetUniqueUser()), new SpecialistGroupForm(),
+				new SplashScreenForm(), new UserForm(), new InitApplicationForm() };
+			foreach (Control screen in screens)
+			{
+				TextDictionary dic = Field<TextDictionary>(screen, "dic");
+				Assert.True(dic.Definitions.Count > 0, screen.GetType().Name);
+				screen.Dispose();
+			}
+		}
+	}
+}
