@@ -578,9 +578,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (item.Image != image)
 			{
 				item.Image = image;
-				item.ImageScaling = ToolStripItemImageScaling.None;
-				item.TextImageRelation = onToolbar ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+				// Les grandes images, ramenées à la taille de la barre : ses rangées tiennent dans son panneau.
+				item.ImageScaling = onToolbar ? ToolStripItemImageScaling.SizeToFit : ToolStripItemImageScaling.None;
+				item.TextImageRelation = TextImageRelation.ImageBeforeText;
 			}
+			// Style d'affichage de l'outil, sinon celui des barres : image seule ou texte seul sur une barre.
+			ToolDisplayStyle style = props.DisplayStyle == ToolDisplayStyle.Default ? ToolbarSettings.ToolDisplayStyle : props.DisplayStyle;
+			item.DisplayStyle = onToolbar && style == ToolDisplayStyle.ImageOnlyOnToolbars && image != null ? ToolStripItemDisplayStyle.Image
+				: style == ToolDisplayStyle.TextOnlyAlways || (!onToolbar && style == ToolDisplayStyle.TextOnlyInMenus) ? ToolStripItemDisplayStyle.Text
+				: ToolStripItemDisplayStyle.ImageAndText;
+			item.ToolTipText = text.Replace("&", "").Replace("_", "");
 			if (small != null && small.appearance != null && !small.appearance.BackColor.IsEmpty)
 				item.BackColor = small.appearance.BackColor;
 		}
