@@ -13,7 +13,7 @@ namespace Jalterio.Meltetec.Tests
 	/// dossier de travail (dictionnaires), la session remplie comme StartApplicationContext la
 	/// remplit pour l'édition démo, et les boîtes de message fermées au vol et retenues.
 	/// </summary>
-	public abstract class ProgramTest : TestDatabase
+	public abstract class ProgramTest : TestDatabase, IDisposable
 	{
 		/// <summary>
 		/// Textes des boîtes de message fermées pendant le test, dans l'ordre.
@@ -117,6 +117,15 @@ namespace Jalterio.Meltetec.Tests
 					return (T)info.GetValue(target);
 			}
 			throw new MissingFieldException(target.GetType().Name, name);
+		}
+
+		/// <summary>
+		/// Agit sur un dialogue depuis sa propre boucle de messages, hors de la minuterie : les boîtes
+		/// et les dialogues que l'action ouvre à son tour passent ainsi eux aussi par la minuterie.
+		/// </summary>
+		protected static void Later(Form form, MethodInvoker action)
+		{
+			form.BeginInvoke(action);
 		}
 
 		/// <summary>

@@ -126,8 +126,8 @@ namespace Jalterio.Meltetec.Win.Utils
 			// The right column starts at this height, level with the second line of the left
 			// column.
 			leftInfosTop = top;
-			top = this.DrawInfos(g, (string)this.dic.Definitions["LName"], this.client.FirstName, this.marginLeft, rightSize, top, true);
-			top = this.DrawInfos(g, (string)this.dic.Definitions["FName"], this.client.LastName, this.marginLeft, rightSize, top, true);
+			top = this.DrawInfos(g, (string)this.dic.Definitions["FName"], this.client.FirstName, this.marginLeft, rightSize, top, true);
+			top = this.DrawInfos(g, (string)this.dic.Definitions["LName"], this.client.LastName, this.marginLeft, rightSize, top, true);
 			top = this.DrawInfos(g, (string)this.dic.Definitions["Sex"], (this.client.Gender.ToUpper() == "M" ? (string)this.dic.Definitions["Men"] : (string)this.dic.Definitions["Women"]), this.marginLeft, rightSize, top, true);
 			top = this.DrawInfos(g, (string)this.dic.Definitions["BirthDate"], (this.client.BirthDate == DateTime.MinValue ? "" : this.client.BirthDate.ToString("dd MMMM yyyy")), this.marginLeft, rightSize, top, true);
 			top = this.DrawInfos(g, (string)this.dic.Definitions["Address"], Convert.ToString(this.client.Address), this.marginLeft, rightSize, top, true);

@@ -870,6 +870,8 @@ namespace Jalterio.Meltetec
 			this.textBoxPrenom.Size = new System.Drawing.Size(160, 20);
 			this.textBoxPrenom.TabIndex = 8;
 			this.textBoxPrenom.Text = ""; 			
+			this.textBoxPrenom.Enter += new System.EventHandler(this.textBoxPrenom_Enter);
+			this.textBoxPrenom.Leave += new System.EventHandler(this.textBoxPrenom_Leave);
 			// 
 			// labelNomAffiche
 			// 

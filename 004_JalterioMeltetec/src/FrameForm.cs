@@ -55,6 +55,18 @@ namespace Jalterio.Meltetec {
       }
       base.Dispose( disposing );
     }
+
+    /// <summary>
+    /// Entrée clique le bouton par défaut sans lui donner d'abord le focus, comme sous Windows :
+    /// Mono le focalise avant, et le Leave d'une zone qui change de bouton par défaut annulerait le clic.
+    /// </summary>
+    protected override bool ProcessDialogKey( Keys keyData ) {
+      if( keyData == Keys.Enter && AcceptButton != null && !( ActiveControl is IButtonControl ) ) {
+        AcceptButton.PerformClick();
+        return true;
+      }
+      return base.ProcessDialogKey( keyData );
+    }
  
     private void setLanguage() {
       dic = new TextDictionary( "Jalterio.Meltetec.FrameForm" );

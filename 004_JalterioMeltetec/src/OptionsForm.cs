@@ -539,6 +539,9 @@ namespace Jalterio.Meltetec
             this.comboBoxDefaultCountry.DataSource = this.countries.ListCountries;
             this.comboBoxDefaultCountry.DisplayMember = "CountryName";
             this.comboBoxDefaultCountry.ValueMember = "CodeCountry";
+            // Left unselected, so selecting the saved country always changes the index and loads its
+            // provinces.
+            this.comboBoxDefaultCountry.SelectedIndex = -1;
             this.comboBoxDefaultCountry.Tag = null;
         }
 

@@ -126,9 +126,9 @@ namespace Jalterio.Meltetec
 			printPreviewRM.FormBorderStyle = FormBorderStyle.Fixed3D;
 			printPreviewRM.Document = pd;
 
-			// Bloque l'imprimante pour la démo
+			// Bloque l'imprimante pour la démo (Mono place la barre d'outils en premier, .NET en second)
 			if (System.Convert.ToBoolean(Session.getItem("Demo")))
-				((ToolBar)printPreviewRM.Controls[1]).Buttons[0].Enabled = false;
+				((ToolBar)printPreviewRM.Controls[printPreviewRM.Controls[0] is ToolBar ? 0 : 1]).Buttons[0].Enabled = false;
 			
 			try
 			{

@@ -53,7 +53,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		/// <returns>appointment type</returns>
 		public AppointmentType GetAppointmentType(string descriptionAppType)
 		{
-			DataSet dataSet = dataAppType.SelectAppointmentType(this.CorrectString(descriptionAppType));
+			DataSet dataSet = dataAppType.SelectAppointmentType(descriptionAppType);
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				ColorManager colorMan = new ColorManager();
@@ -235,7 +235,7 @@ namespace Jalterio.Meltetec.BusinessRules
 			int freeAppTypeCode = dataAppType.SelectMaxAppointmentType();
 			dataAppType.InsertAppointmentType(
 				freeAppTypeCode+1,
-				this.CorrectString(appType.Description),
+				appType.Description,
 				appType.Color!=null?appType.Color.CodeColor:null,
 				appType.Repetition,
 				appType.Comment!=null?appType.Comment.CodeComment:0,
@@ -254,7 +254,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		{
 
 			dataAppType.UpdateAppointmentType(appType.AppointmentTypeCode,
-				this.CorrectString(appType.Description),
+				appType.Description,
 				appType.Color!=null?appType.Color.CodeColor:null,
 				appType.Repetition,
 				appType.Comment!=null?appType.Comment.CodeComment:0,

@@ -115,8 +115,8 @@ namespace Jalterio.Meltetec.BusinessRules
 		{	
 			int newCodeSpecialist = MaxSpecialist() + 1;
 
-			DataSet dsNewSpecialist = dataSpecialist.InsertSpecialist(newCodeSpecialist, CorrectString(specialistToAdd.LastName), 
-							CorrectString(specialistToAdd.FirstName), specialistToAdd.ScheduleInterval, specialistToAdd.IsActive, specialistToAdd.CodeGroup);
+			DataSet dsNewSpecialist = dataSpecialist.InsertSpecialist(newCodeSpecialist, specialistToAdd.LastName, 
+							specialistToAdd.FirstName, specialistToAdd.ScheduleInterval, specialistToAdd.IsActive, specialistToAdd.CodeGroup);
 			
 			return GetSpecialist((int)dsNewSpecialist.Tables[0].Rows[0]["CodeSpecialiste"]);
 		}
@@ -137,7 +137,7 @@ namespace Jalterio.Meltetec.BusinessRules
 					AppointmentManager.UnmoveAppointment(sp.CodeSpecialist);
 			}
 
-			dataSpecialist.UpdateSpecialist(specialist.CodeSpecialist, CorrectString(specialist.LastName), CorrectString(specialist.FirstName), 
+			dataSpecialist.UpdateSpecialist(specialist.CodeSpecialist, specialist.LastName, specialist.FirstName, 
 				specialist.ScheduleInterval, specialist.IsActive, specialist.CodeGroup);
 		}
 

@@ -803,6 +803,9 @@ namespace Infragistics.Win.UltraWinGrid
 			if (AfterCellUpdate != null)
 				AfterCellUpdate(this, new CellEventArgs(cell));
 			RefreshCell(cell);
+			// Saisie encore ouverte (fin de EndEdit) : la valeur que le gestionnaire a pu réécrire est montrée après.
+			if (view.IsCurrentCellInEditMode && view.IsHandleCreated)
+				view.BeginInvoke(new MethodInvoker(delegate { RefreshCell(cell); }));
 		}
 
 		/// <summary>Coche ou décoche une case : CellChange (Text donne déjà le nouvel état), écriture dans la table, AfterCellUpdate.</summary>

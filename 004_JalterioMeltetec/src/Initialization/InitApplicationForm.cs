@@ -618,6 +618,8 @@ namespace Jalterio.Meltetec.Initialization
 		#region saveConnection
 		private void saveConnection()
 		{
+			this.stepState.ServerName = this.textBox1.Text;
+			StepState.ToXML(stepState);
 		}
 		#endregion
 
