@@ -3,9 +3,9 @@
 set -e
 cd "$(dirname "$0")"
 bash install.sh
-dotnet build Meltetec.slnx -c Release -nologo -v q
+dotnet build 004_JalterioMeltetec/JalterioMeltetec.csproj -c Release -nologo -v q
 cd 004_JalterioMeltetec/bin/Release
 export MONO_IOMAP=all
 # Première exécution : le stand-in de SQL Server crée la base et l'état d'installation.
 if [ ! -f Data/Meltetec.db ] && [ -f SqlServer.exe ]; then mono SqlServer.exe setup; fi
-if [ -n "$DISPLAY" ]; then exec mono Meltetec.exe "$@"; else exec xvfb-run -a mono Meltetec.exe "$@"; fi
+if [ -n "$DISPLAY" ]; then exec mono Meltetec.exe "$@"; else exec xvfb-run -a -s "-screen 0 1600x1200x24" mono Meltetec.exe "$@"; fi
