@@ -45,7 +45,7 @@ namespace Jalterio.Meltetec.Tests
 			ArrayList day = AppointmentManager.GetAppointmentList(2, wednesday);
 			Assert.Single(day);
 			Assert.Equal("Côté", ((Appointment)day[0]).Client.LastName);
-			Assert.Equal(1, AppointmentManager.GetAppointmentList(1, wednesday).Count);
+			Assert.Single(AppointmentManager.GetAppointmentList(1, wednesday));
 
 			// TOP 1 des rendez-vous de Sophie, du plus récent au plus ancien ; l'heure en texte hh:mm.
 			DataTable found = AppointmentManager.SearchAppointmentToDataSet("sophie", "", "", new DateTime(), "", 0, 0,
