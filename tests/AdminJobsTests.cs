@@ -18,8 +18,8 @@ namespace Jalterio.Meltetec.Tests
 	{
 		/// <summary>
 		/// Ouvre un écran par la commande du menu principal ; <paramref name="act"/> y agit, puis il est
-		/// fermé. L'action passe par une minuterie à elle, pour que les dialogues qu'elle ouvre soient
-		/// servis à leur tour par <see cref="ProgramTest.OnDialog"/>.
+		/// fermé. L'action passe par <see cref="ProgramTest.Later"/>, pour que les dialogues qu'elle
+		/// ouvre soient servis à leur tour par <see cref="ProgramTest.OnDialog"/>.
 		/// </summary>
 		private void Open(string toolKey, Action<Form> act)
 		{
@@ -27,11 +27,8 @@ namespace Jalterio.Meltetec.Tests
 			OnDialog = dialog =>
 			{
 				seen = dialog;
-				Timer later = new Timer();
-				later.Interval = 1;
-				later.Tick += delegate
+				Later(dialog, delegate
 				{
-					later.Dispose();
 					try
 					{
 						act(dialog);
@@ -40,8 +37,7 @@ namespace Jalterio.Meltetec.Tests
 					{
 						dialog.Close();
 					}
-				};
-				later.Start();
+				});
 			};
 			Call(new IndexForm(), "OpenForm", toolKey);
 			Assert.NotNull(seen);

@@ -17,11 +17,6 @@ namespace Jalterio.Meltetec.Tests
 	{
 		private static readonly EventArgs None = EventArgs.Empty;
 
-		private static string Text(object form, string key)
-		{
-			return ((string)Field<TextDictionary>(form, "dic").Definitions[key]).Replace("/n", "\n");
-		}
-
 		private static void Click(Control form, string button)
 		{
 			Field<ButtonXP>(form, button).PerformClick();

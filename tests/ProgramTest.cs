@@ -129,11 +129,11 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 		/// <summary>
-		/// Traite les messages en attente (minuteries, boîtes de message, dessins).
+		/// Texte du dictionnaire d'un écran, ses "/n" changés en sauts de ligne comme à l'affichage.
 		/// </summary>
-		protected static void DoEvents()
+		protected static string Text(object screen, string key)
 		{
-			Application.DoEvents();
+			return ((string)Field<TextDictionary>(screen, "dic").Definitions[key]).Replace("/n", "\n");
 		}
 
 		public new void Dispose()

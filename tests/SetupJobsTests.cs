@@ -34,14 +34,6 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 
-		/// <summary>
-		/// Texte du dictionnaire de l'écran.
-		/// </summary>
-		private static string Text(Form form, string key)
-		{
-			return (string)Field<TextDictionary>(form, "dic").Definitions[key];
-		}
-
 		#region J17 Spécialistes
 
 		[Fact]
