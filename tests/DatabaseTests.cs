@@ -36,6 +36,19 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 		[Fact]
+		public void NameWithAnApostropheIsStoredFoundAndEditedAsTyped()
+		{
+			Client added = ClientManager.AddClient(NewClient(0, "D'Amour", "Gérard", "L'Islet"));
+			Assert.Equal("D'Amour", ClientManager.GetClient2(added.CodeClient).LastName);
+			Assert.Single(ClientManager.SearchClient("", "d'amour", 10));
+			Assert.Equal(1, ClientManager.SearchClientToDataSet("", "d'amour", "", new DateTime(), "", 10).Tables[0].Rows.Count);
+
+			Client edited = NewClient(added.CodeClient, "D'Amour", "Gérard", "L'Islet");
+			edited.CodeClientAffiche = added.CodeClientAffiche;
+			Assert.Equal("L'Islet", ClientManager.EditClient(edited).City);
+		}
+
+		[Fact]
 		public void AppointmentIsAddedAndReadBackByDay()
 		{
 			DateTime wednesday = Monday.AddDays(2);

@@ -271,15 +271,6 @@ namespace Jalterio.Meltetec.BusinessRules
 		{
 			dataAppType.DeleteAppointmentType(codeAppointmentType);
 		}
-		/// <summary>
-		/// To correct descriptio because of single quote
-		/// </summary>
-		/// <param name="stringToCorrect">original description</param> 
-		/// <returns>corrected description</returns>
-		private string CorrectString(string stringToCorrect)
-		{
-			return stringToCorrect.Replace("'","''");
-		}
 		#region GetAppoitmentTypeByDataRow
 		/// <summary>
 		/// Converts an appointment type data row from table "TypeRendezVous" from schema "Pg".

@@ -119,7 +119,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		public static ArrayList SearchClient(string firstName, string lastName, int top)
 		{
 		
-			DataSet dataSet = dataClient.SelectClient(CorrectString(firstName), CorrectString(lastName), top);
+			DataSet dataSet = dataClient.SelectClient(firstName, lastName, top);
 			ArrayList listClient = new ArrayList(1);
 			Client Client;
 			Comment comment;
@@ -167,7 +167,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		/// <returns>arraylist of client</returns>
 		public static DataSet SearchClientToDataSet(string firstName, string lastName, string phoneNumber, DateTime birthDate, string codeDossier, int top)
 		{
-			return dataClient.SelectClientPersonnalized(CorrectString(firstName), CorrectString(lastName), phoneNumber, birthDate, codeDossier, top);
+			return dataClient.SelectClientPersonnalized(firstName, lastName, phoneNumber, birthDate, codeDossier, top);
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		public static Client AddClient(Client clientTmp)
 		{
 
-			Client client = ReArrangeClient(clientTmp);
+			Client client = clientTmp;
 			int freeClientCode = dataClient.GetFreeClientCode();
 			dataClient.InsertClient(
 				freeClientCode,
@@ -223,7 +223,7 @@ namespace Jalterio.Meltetec.BusinessRules
 		public static Client EditClient(Client clientTmp)
 		{
 
-			Client client = ReArrangeClient(clientTmp);
+			Client client = clientTmp;
 			dataClient.UpdateClient(client.CodeClient,
 				client.LastName,
 				client.FirstName,
@@ -311,15 +311,6 @@ namespace Jalterio.Meltetec.BusinessRules
 				client.CodeClientAffiche,
 				client.OtherRegion.Replace("'","''")
 				);
-		}
-		/// <summary>
-		/// To correct code
-		/// </summary> 
-		/// <param name="stringToCorrect">string to correct</param>
-		/// <returns>corrected string</returns>
-		private static string CorrectString(string stringToCorrect)
-		{
-			return stringToCorrect.Replace("'","''");
 		}
 
 		#region GetSmallClientByDataRow

@@ -157,11 +157,6 @@ namespace Jalterio.Meltetec.BusinessRules
 			return !dataSpecialist.SelectSpecialistHaveAppointment(codeSpecialist);
 		}
 
-		private static string CorrectString(string stringToCorrect)
-		{
-			return stringToCorrect.Replace("'", "''");
-		}
-
 		/// <summary>
 		/// à appeler à tout changement du schéma d'un objet Specialist et/ou Appointment
 		/// </summary>
