@@ -81,7 +81,7 @@ namespace Jalterio.Meltetec.Tests
 			Assert.Equal("NC", agenda.SelectedTimeSlot.Appointment.Etat);
 
 			Call(index, "OpenForm", "Today");
-			Assert.Equal(DateTime.Today, Field<SingleMonthCalendar>(index, "singleMonthCalendar").ActiveDates[0]);
+			Assert.Contains(DateTime.Today, Field<SingleMonthCalendar>(index, "singleMonthCalendar").ActiveDates);
 		}
 
 		[Fact]

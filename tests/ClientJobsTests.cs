@@ -252,7 +252,7 @@ namespace Jalterio.Meltetec.Tests
 			client.ActiveClient = ClientManager.GetClient2(1);
 			Call(client, "ultraButtonProfil_Click", client, None);
 
-			Assert.Equal("     *** " + Text(new ClientProfil(ClientManager.GetClient2(1)), "AnswerAllQuestMsg"), error);
+			Assert.Equal("     *** Veuillez répondre à toutes les questions obligatoires.", error);
 			Assert.Null(beforeValidSave);
 			Assert.Equal(System.Drawing.Color.Black, medication.ForeColor);
 			Assert.Equal("Oui", ResponseManager.GetResponse(1, 1).ResponseValue);

@@ -41,5 +41,28 @@ namespace Jalterio.Meltetec.Tests
 				screen.Dispose();
 			}
 		}
+
+		[Fact]
+		public void DialogsOpenWithTheirWholeButtonBarInside()
+		{
+			Appointment appointment = new Appointment();
+			appointment.DateTimeAppointment = Monday.AddDays(1).AddHours(9);
+			appointment.Specialist = SpecialistManager.GetSpecialist(1);
+			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(1);
+			foreach (Form dialog in new Form[] { new AppointmentRegisterForm(appointment), new SearchClientForm(), new ClientForm(true) })
+			{
+				dialog.Show();
+				Panel bar = Field<Panel>(dialog, "panButtons");
+				Assert.True(bar.Bottom <= dialog.ClientSize.Height && bar.Right <= dialog.ClientSize.Width, dialog.GetType().Name);
+				int left = bar.ClientSize.Width;
+				foreach (Control button in Field<ArrayList>(dialog, "vecButtons"))
+				{
+					// Placés de droite à gauche, chacun dans la barre et sans chevaucher le précédent.
+					Assert.True(button.Left >= 0 && button.Right <= left, dialog.GetType().Name + " " + button.Text);
+					left = button.Left;
+				}
+				dialog.Dispose();
+			}
+		}
 	}
 }

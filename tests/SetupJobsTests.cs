@@ -64,8 +64,10 @@ namespace Jalterio.Meltetec.Tests
 			Assert.Equal(3, rowsAfterAdd);
 			Assert.Equal("D'Amour", SpecialistManager.GetSpecialist(3).LastName);
 			Assert.False(SpecialistManager.GetSpecialist(1).IsActive);
-			Appointment moved = (Appointment)Assert.Single(AppointmentManager.GetAppointmentToMove());
-			Assert.Equal(nextTuesday, moved.DateTimeAppointment);
+			// Ses rendez-vous dès aujourd'hui, et eux seuls, sont à déplacer (ceux de la démo aussi selon le jour).
+			Appointment[] moved = (Appointment[])AppointmentManager.GetAppointmentToMove().ToArray(typeof(Appointment));
+			Assert.Contains(moved, appointment => appointment.DateTimeAppointment == nextTuesday);
+			Assert.All(moved, appointment => Assert.True(appointment.Specialist.CodeSpecialist == 1 && appointment.DateTimeAppointment >= DateTime.Today));
 		}
 
 		[Fact]

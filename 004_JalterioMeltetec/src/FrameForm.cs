@@ -67,6 +67,15 @@ namespace Jalterio.Meltetec {
       }
       return base.ProcessDialogKey( keyData );
     }
+
+    /// <summary>
+    /// Replace le cadre à la taille où la fenêtre s'ouvre : sous Mono, MaximumSize ne la réduit pas
+    /// et aucun Resize ne suit, la barre de boutons resterait placée pour une autre hauteur.
+    /// </summary>
+    protected override void OnLoad( EventArgs e ) {
+      base.OnLoad( e );
+      FrameForm_Resize( this, e );
+    }
  
     private void setLanguage() {
       dic = new TextDictionary( "Jalterio.Meltetec.FrameForm" );
