@@ -50,13 +50,7 @@ namespace Jalterio.Meltetec.Tests
 		/// </summary>
 		private Appointment FreeSlot(int type)
 		{
-			Appointment appointment = new Appointment();
-			appointment.DateTimeAppointment = Monday.AddHours(9).AddMinutes(30);
-			appointment.Specialist = Tremblay;
-			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(type);
-			appointment.Description = "";
-			appointment.Etat = "";
-			return appointment;
+			return NewAppointment(Monday.AddHours(9).AddMinutes(30), type);
 		}
 
 		private static Appointment Stored(DateTime dateTime)

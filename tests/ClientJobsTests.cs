@@ -94,12 +94,7 @@ namespace Jalterio.Meltetec.Tests
 		[Fact]
 		public void ClientIsFoundWithoutAccentsAndPickedForAnAppointment()
 		{
-			Appointment appointment = new Appointment();
-			appointment.DateTimeAppointment = Monday.AddDays(3).AddHours(14);
-			appointment.Specialist = SpecialistManager.GetSpecialist(1);
-			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(1);
-			appointment.Description = "";
-			appointment.Etat = "";
+			Appointment appointment = NewAppointment(Monday.AddDays(3).AddHours(14), 1);
 			AppointmentRegisterForm register = new AppointmentRegisterForm(appointment);
 			Field<TextBox>(register, "textBoxNom").Text = "COTE";
 			string result = null;

@@ -19,12 +19,7 @@ namespace Jalterio.Meltetec.Tests
 		public void EveryScreenOpensWithItsFrenchTexts()
 		{
 			Client client = ClientManager.GetClient2(1);
-			Appointment appointment = new Appointment();
-			appointment.DateTimeAppointment = Monday.AddDays(1).AddHours(9);
-			appointment.Specialist = SpecialistManager.GetSpecialist(1);
-			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(1);
-			appointment.Description = "";
-			appointment.Etat = "";
+			Appointment appointment = NewAppointment(Monday.AddDays(1).AddHours(9), 1);
 			Control[] screens = {
 				new IndexForm(), new AboutMeltetecForm(), new AlertControl(true), new AlertSetterForm(appointment),
 				new AppointmentRegisterForm(appointment), new AppointmentTypeForm(), new ClientForm(true), new DoubleAlertControl(),
@@ -45,11 +40,7 @@ namespace Jalterio.Meltetec.Tests
 		[Fact]
 		public void DialogsOpenWithTheirWholeButtonBarInside()
 		{
-			Appointment appointment = new Appointment();
-			appointment.DateTimeAppointment = Monday.AddDays(1).AddHours(9);
-			appointment.Specialist = SpecialistManager.GetSpecialist(1);
-			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(1);
-			foreach (Form dialog in new Form[] { new AppointmentRegisterForm(appointment), new SearchClientForm(), new ClientForm(true) })
+			foreach (Form dialog in new Form[] { new AppointmentRegisterForm(NewAppointment(Monday.AddDays(1).AddHours(9), 1)), new SearchClientForm(), new ClientForm(true) })
 			{
 				dialog.Show();
 				Panel bar = Field<Panel>(dialog, "panButtons");

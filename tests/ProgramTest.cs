@@ -136,6 +136,21 @@ namespace Jalterio.Meltetec.Tests
 			return ((string)Field<TextDictionary>(screen, "dic").Definitions[key]).Replace("/n", "\n");
 		}
 
+		/// <summary>
+		/// Rendez-vous de Julie Tremblay (spécialiste 1) à inscrire à cette heure, comme IndexForm.Edit
+		/// le prépare pour une case libre.
+		/// </summary>
+		protected static Appointment NewAppointment(DateTime dateTime, int type)
+		{
+			Appointment appointment = new Appointment();
+			appointment.DateTimeAppointment = dateTime;
+			appointment.Specialist = SpecialistManager.GetSpecialist(1);
+			appointment.CodeTypeAppointment = new AppointmentTypeManager().GetAppointmentType(type);
+			appointment.Description = "";
+			appointment.Etat = "";
+			return appointment;
+		}
+
 		public new void Dispose()
 		{
 			closer.Stop();
