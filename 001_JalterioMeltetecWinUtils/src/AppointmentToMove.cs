@@ -167,6 +167,7 @@ namespace Jalterio.Meltetec.Win.Utils
 				if (null != cutRow && appointmentToMove.HasSameKey((Appointment)cutRow.Tag))
 				{
 					tableRow.CutCells();
+					cutRow = tableRow;
 				}
 				table.AddRow(tableRow);				
 				// Row colours alternate between white and yellow.
