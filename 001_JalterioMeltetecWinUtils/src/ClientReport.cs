@@ -213,11 +213,16 @@ namespace Jalterio.Meltetec.Win.Utils
 			g.DrawRectangle(this.penStandardBorder, headerRect);
 			g.DrawString("   " + (currentPage == 1 ? (string)this.dic.Definitions["ProfilTitle"] : (string)this.dic.Definitions["ProfilTitle2"]), this.headerCellFont, this.brush, headerRect, strFormat);
 			this.DrawInfosProfil(g);
+			bool morePages = (this.lastQuestionGroupCode < this.profilGroups.Count - 1 || !this.groupCompleted);
+			if(morePages && this.nbPages <= this.currentPage)
+			{
+				this.nbPages = this.currentPage + 1;
+			}
 			string strPageNumber = string.Format((string)this.dic.Definitions["PageCount"], this.currentPage, this.nbPages);
 			g.DrawString(strPageNumber, this.standardFont, this.brush, this.marginLeft, this.pageHeight - 10);
-			// Pagination ends on the page count estimated on page one, not on whether every
-			// question was drawn.
-			return (this.currentPage < this.nbPages);
+			// Pagination ends once every question was drawn; the page count estimated on page
+			// one is raised when more pages are still needed.
+			return morePages;
 		}
 
 		/// <summary>
@@ -242,6 +247,8 @@ namespace Jalterio.Meltetec.Win.Utils
 				// Questions are indented 20 units under their group title; the margin is set back
 				// to 25 after the group, which assumes 25 is its starting value.
 				this.marginLeft += 20;
+				lastQuestionCode = questionCodeBegin - 1;
+				groupCompleted = (questionCodeBegin < group.Questions.Count ? false : true);
 				for(int j = questionCodeBegin; j < group.Questions.Count && 50 < this.pageHeight - top; j++)
 				{
 					SizeF questionSize = g.MeasureString(((ProfilQuestion)group.Questions[j]).Question, this.headerCellFont);
