@@ -404,13 +404,19 @@ namespace Jalterio.Meltetec.Win.Utils
 		public void ResetControl()
 		{
 			resetControl(this.dayTables, this.timeRule, this.headerRow);
+			this.dayTables = null;
+			this.timeRule = null;
+			this.headerRow = null;
+			this.cutRow = null;
+			this.activeTableIndex = -1;
+			this.selectedTimeSlot = null;
 		}
 		#endregion
 
 		#region resetControl
 		/// <summary>
 		/// Removes the old tables and header cells from their panels and disposes the tables.
-		/// Header cell 0 is kept because it is reused by the next build.
+		/// Every header cell, including the corner cell 0, is removed and disposed as well.
 		/// </summary>
 		private void resetControl(Table[] exDayTable, Table exTimeRule, TableRow exTableRow)
 		{
@@ -420,10 +426,14 @@ namespace Jalterio.Meltetec.Win.Utils
 					this.panelAgenda.Controls.Remove(exDayTable[i]);
 					exDayTable[i].Dispose();
 				}
-			if(exTimeRule != null)
-				for(int i=1; i < exTableRow.Count(); i++)
-					this.panelDateHeader.Controls.Remove(exTableRow.GetCell(i));
 			if(exTableRow != null)
+				for(int i=0; i < exTableRow.Count(); i++)
+				{
+					TableCell oldCell = exTableRow.GetCell(i);
+					this.panelDateHeader.Controls.Remove(oldCell);
+					oldCell.Dispose();
+				}
+			if(exTimeRule != null)
 			{
 				this.panelAgenda.Controls.Remove(exTimeRule);
 				exTimeRule.Dispose();
@@ -605,7 +615,9 @@ namespace Jalterio.Meltetec.Win.Utils
 		#region SelectFocusTimeSlot
 		public void SelectFocusTimeSlot()
 		{
-			// dayTables must already be built here, since there is no null check.
+			if(this.dayTables == null)
+				return;
+
 			for(int i = 0; i < this.dayTables.Length; i++)
 			{
 				if(this.dayTables[i].ContainsFocus)
