@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -39,6 +40,7 @@ namespace Jalterio.Meltetec.Win.Utils
 		int oldWidth = 0;
 		int oldHeight = 0;
 		private int lastWidth = 0;
+		private Dictionary<Control, DockStyle> originalDocks = new Dictionary<Control, DockStyle>();
 
 		public ExpandablePanel()
 		{
@@ -442,8 +444,11 @@ namespace Jalterio.Meltetec.Win.Utils
 			{
 				// Painting through CreateGraphics draws at once instead of waiting for a Paint
 				// message, so margins and border follow each animation step.
-				paintPanel(this.CreateGraphics());
-				paintHeader(this.CreateGraphics());
+				using (Graphics g = this.CreateGraphics())
+				{
+					paintPanel(g);
+					paintHeader(g);
+				}
 				this.FitDockedObject();
 				if (this.lastWidth != this.Width)
 				{
@@ -529,7 +534,7 @@ namespace Jalterio.Meltetec.Win.Utils
 						this.timer.Stop();
 						this.expanded = false;
 
-						this.paintHeader(this.CreateGraphics());
+						using (Graphics g = this.CreateGraphics()) this.paintHeader(g);
 						this.Refresh();
 					}
 				}
@@ -561,7 +566,7 @@ namespace Jalterio.Meltetec.Win.Utils
 					{
 						this.timer.Stop();
 						this.expanded = true;
-						this.paintHeader(this.CreateGraphics());
+						using (Graphics g = this.CreateGraphics()) this.paintHeader(g);
 						this.Refresh();
 					}
 				}
@@ -628,35 +633,37 @@ namespace Jalterio.Meltetec.Win.Utils
 				// well.
 				if (c.Name != this.Header.Name)
 				{
-					// Tag keeps the child's original DockStyle across calls. A Tag already holding
-					// another type makes the cast below throw.
-					if (c.Tag == null)//if the Tag value has not been initialized, save the original dock value in it
+					// originalDocks keeps the child's original DockStyle across calls, leaving its
+					// Tag to the application.
+					if (!this.originalDocks.ContainsKey(c))//if the original dock value has not been saved yet, save it
 					{
-						c.Tag = c.Dock;
+						this.originalDocks[c] = c.Dock;
 					}
-					switch ((DockStyle)c.Tag)//next line: we reinitialize the Control Dock value after fitting it, our function will work even if multiple calls are made to it
+					DockStyle originalDock = this.originalDocks[c];
+					switch (originalDock)//next line: we reinitialize the Control Dock value after fitting it, our function will work even if multiple calls are made to it
 					{
 						case DockStyle.Bottom:
 							c.Left = this.MarginLeft + marginAdjustement;
 							c.Width = this.Width - this.MarginLeft - this.MarginRight - 2 * marginAdjustement;
-							// After the first call Dock is None and no longer equals Tag, so the
-							// child's own thickness is shrunk once only. Position and span are
-							// recomputed on every call.
-							if ((DockStyle)c.Tag == c.Dock)//if the dock value has not been changed, it's valid for the H/W
+							// After the first call Dock is None and no longer equals the stored
+							// dock, so the child's own thickness is shrunk once only. Position and
+							// span are recomputed on every call.
+							if (originalDock == c.Dock)//if the dock value has not been changed, it's valid for the H/W
 								c.Height = c.Height - this.MarginBottom - marginAdjustement;
+							c.Top = this.Height - c.Height - this.MarginBottom - marginAdjustement;
 
 							break;
 						case DockStyle.Left:
 							c.Left = this.MarginLeft + marginAdjustement;
 							c.Top = this.Header.Height + marginAdjustement;
 							c.Height = this.Height - this.Header.Height - 3 * marginAdjustement;
-							if ((DockStyle)c.Tag == c.Dock)//if the dock value has not been changed, it's valid for the H/W
+							if (originalDock == c.Dock)//if the dock value has not been changed, it's valid for the H/W
 							c.Width = c.Width - this.MarginLeft - marginAdjustement;
 							break;
 						case DockStyle.Right:
 							c.Top = this.Header.Height + marginAdjustement ;
 							c.Height = this.Height -  this.Header.Height - 3 * marginAdjustement;
-							if ((DockStyle)c.Tag == c.Dock)//if the dock value has not been changed, it's valid for the H/W
+							if (originalDock == c.Dock)//if the dock value has not been changed, it's valid for the H/W
 							c.Width = c.Width - this.MarginRight - marginAdjustement;
 							// Left is set after Width so the right edge lands inside the right
 							// margin.
@@ -666,7 +673,7 @@ namespace Jalterio.Meltetec.Win.Utils
 							c.Top = this.Header.Height + marginAdjustement + 1;
 							c.Left = this.MarginLeft + marginAdjustement;
 							c.Width = this.Width - this.MarginLeft - this.MarginRight - 2 * marginAdjustement;
-							if ((DockStyle)c.Tag == c.Dock)//if the dock value has not been changed, it's valid for the H/W
+							if (originalDock == c.Dock)//if the dock value has not been changed, it's valid for the H/W
 							c.Height = c.Height - marginAdjustement;
 							break;
 						case DockStyle.Fill:
