@@ -32,15 +32,15 @@ namespace Jalterio.Meltetec.Win.Utils
 
 		/// <summary>
 		/// The base call paints BackColor first, then the gradient covers it from BackColor at the
-		/// top to BackColor2 at the bottom. The brush starts at the clip rectangle's corner but
-		/// spans the whole control size. The size check skips LinearGradientBrush, which rejects an
+		/// top to BackColor2 at the bottom. The brush starts at the client area's corner and
+		/// spans the whole client size. The size check skips LinearGradientBrush, which rejects an
 		/// empty rectangle.
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs pevent)
 		{
 			base.OnPaintBackground(pevent);
 
-			Rectangle r = new Rectangle(pevent.ClipRectangle.Location, this.Size);
+			Rectangle r = this.ClientRectangle;
 			if(r.Width> 0 && r.Height > 0)
 			{
 				System.Drawing.Drawing2D.LinearGradientBrush gradient = new System.Drawing.Drawing2D.LinearGradientBrush(r, this.BackColor, this.backColor2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);

@@ -318,12 +318,12 @@ namespace Jalterio.Meltetec.Win.Utils
 			// BackColor to the row colour over its height.
 			if(this.parentRow != null && this.parentRow.VerticalGradientColor != Color.Empty)
 			{
-				Rectangle loc2 = new Rectangle(pevent.ClipRectangle.Location, this.Size);
+				Rectangle loc2 = this.ClientRectangle;
 				// Create a vertical gradient brush
 				LinearGradientBrush brush = new 
 					LinearGradientBrush(loc2, this.BackColor, parentRow.VerticalGradientColor, 
 					LinearGradientMode.Vertical); 
-				// Fill pevent.ClipRectangle with the brush
+				// Fill the client area with the brush; painting stays within pevent.ClipRectangle
 				pevent.Graphics.FillRectangle(brush, loc2); 
 			}		
 		}
