@@ -278,7 +278,7 @@ namespace Jalterio.Meltetec.Win.Utils
 
 					if (((PrintingColumn)columns[j]).Type == PrintingColumnType.Date && !this.data.Tables[0].Rows[i].IsNull(((PrintingColumn)columns[j]).ColumnName))
 					{
-						DrawStringIntoCell(g, (((DateTime)this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName]).ToString("dd MMMM yyyy")), new Point(xCursor, yCursor), cellWidth, HorizontalAlignment.Left, standardFont);
+						DrawStringIntoCell(g, (this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName] is DateTime ? ((DateTime)this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName]).ToString("dd MMMM yyyy") : this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName].ToString()), new Point(xCursor, yCursor), cellWidth, HorizontalAlignment.Left, standardFont);
 					}
 					else if (((PrintingColumn)columns[j]).Type == PrintingColumnType.Numeric)
 					{
