@@ -603,7 +603,7 @@ namespace Jalterio.Meltetec.Win.Utils
         {
             if (this.buttons == MouseButtons.Right)
             {
-			    Point point = Parent.PointToClient(Control.MousePosition);
+			    Point point = this.PointToClient(Control.MousePosition);
                 // Stores the group under the pointer for the Select and Deselect menu handlers. No
                 // menu is shown where there is no group.
                 this.contextMenuGroup = this.GroupFromPoint(point);
