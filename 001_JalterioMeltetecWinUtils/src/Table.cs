@@ -246,6 +246,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 			{
 				bodyPanel.Location=new Point(0,0);
 				this.bodyPanel.Height=this.Height;
+				this.bodyPanel.AutoScroll=true;
 			}
 			// Only the first body cell becomes a tab stop, and only when the table itself is one.
 			bool isFirstFocus=this.TabStop;
@@ -401,7 +402,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 			{
 				focusTableRow=(TableRow)rows[focusTableCell.CellCoordinate.Y];
 				focusTableRow.Focus();
-				if(oldTableCell!=null)
+				if(oldTableCell!=null && oldTableCell!=focusTableCell)
 				{
 					oldTableCell.ParentRow.UnDoFocus();
 				}
@@ -495,7 +496,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 		private void Table_Resize(object sender, EventArgs e)
 		{
 			this.bodyPanel.Width=this.Width;
-			if(header!=null && header.Count()>0)
+			if(header!=null && header.Count()>0 && headerPanel!=null)
 			{
 				this.bodyPanel.Height=this.ClientRectangle.Height-headerPanel.Height;
 			}
@@ -525,7 +526,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 			// Example: widths {100,-50,80} sum to 230. Going from 300 to 250 px changes the spare
 			// width from 70 to 20, so stretching cells shrink by 50.
 			int deltaResize=newCalculatedWidth-actualCalculatedWidth;
-			if(header!=null && header.Count()>0)
+			if(header!=null && header.Count()>0 && headerPanel!=null)
 			{
 				headerPanel.Width+=widthDelta;
 				int controlDelta=0;
@@ -599,8 +600,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 				return;
 			}
 			TableCell oldTableCell=activateTableCell;
-			// In full-row mode only the row is tracked. activateTableCell keeps its earlier value,
-			// so the event args carry the same cell twice.
+			// In full-row mode the whole row is activated, and the cell is tracked as well.
 			if(fullRowSelect)
 			{
 				if(activateTableRow!=null)
@@ -609,6 +609,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 				}
 				activateTableRow=(TableRow)rows[((TableCell)sender).CellCoordinate.Y];
 				activateTableRow.Activate();
+				activateTableCell=(TableCell)sender;
 			}
 			else
 			{
