@@ -57,7 +57,7 @@ namespace Jalterio.Meltetec.DataAccess
             string insertString;
             string getAllCommentString = "Select TOP 1 CodeCommentaire From Commentaire Order By CodeCommentaire DESC";
             DataSet resultat = (DataSet)dbTool.executeQuery(getAllCommentString, KOfQ.Query);
-            Int32 maxValue = (Int32)resultat.Tables[0].Rows[0][0];
+            Int32 maxValue = (resultat.Tables[0].Rows.Count == 0) ? 0 : (Int32)resultat.Tables[0].Rows[0][0];
             insertString = "Insert Into Commentaire (CodeCommentaire, Commentaire) Values('" + (maxValue + 1).ToString() + "','" + EscapeQuotes(commentToAdd) + "')";
             dbTool.executeQuery(insertString, KOfQ.Query);
             return SelectComment(maxValue + 1);
