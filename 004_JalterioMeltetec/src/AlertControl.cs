@@ -64,7 +64,7 @@ namespace Jalterio.Meltetec
 			// The timer fires every 10 seconds. Its Tick handler is attached after Start, but a
 			// Windows Forms timer raises ticks on the UI thread, so none can be missed before the
 			// handler is in place.
-			timer = new System.Windows.Forms.Timer();
+			timer = new System.Windows.Forms.Timer(this.components);
 			timer.Interval = 10000;
 			timer.Start();
 			timer.Tick += new EventHandler(timer_Tick);
@@ -138,6 +138,7 @@ namespace Jalterio.Meltetec
 			// Rebuilding loses the active row, so any earlier selection no longer matches a
 			// visible cell.
 			selectedAlert = null;
+			setMenu();
 
 			if(activeAlerts)
 				table = new Table(new int[] {-320}, 40);
