@@ -99,6 +99,28 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 		[Fact]
+		public void AppointmentChangedElsewhereWhileOpenIsNotOverwritten()
+		{
+			DateTime slot = Monday.AddDays(1).AddHours(9);
+			Agenda(slot.Date);
+			string concurrency = null;
+			OnDialog = form => Later(form, delegate
+			{
+				concurrency = Text(form, "ConcurMessage");
+				// Un autre poste ajoute un commentaire pendant que la fiche est ouverte.
+				Appointment changed = Stored(slot);
+				changed.Comment = CommentManager.AddComment("Rappeler");
+				AppointmentManager.ModifyAppointment(Stored(slot), changed);
+				Field<ComboBox>(form, "comboBoxEtat").SelectedIndex = 2;
+				Call(form, "cmdSave_Click", null, EventArgs.Empty);
+			});
+			Tool("Edit", slot);
+
+			Assert.Equal("Rappeler", Stored(slot).Comment.CommentString);
+			Assert.Equal(new[] { concurrency }, Messages.ToArray());
+		}
+
+		[Fact]
 		public void DescriptionTypeIsNotSavedWithAnEmptyDescription()
 		{
 			AppointmentRegisterForm form = new AppointmentRegisterForm(FreeSlot(3));

@@ -228,6 +228,10 @@ namespace Jalterio.Meltetec
 			// saved appointment cannot switch between client mode and description mode.
 			this.initializeDropDown(appointmentToShow.CodeTypeAppointment, 
 				(appointmentToShow.CodeClient != 0 || appointmentToShow.Description != "" )); 															   
+			if(this.appointmentTypes.Count == 0)
+			{
+				return;
+			}
 			this.labelDate.Text = appointmentToShow.DateTimeAppointment.ToShortDateString();
 			this.labelHour.Text = appointmentToShow.DateTimeAppointment.ToShortTimeString();
 			this.labelSpecialist.Text = appointmentToShow.Specialist.FullName;
@@ -412,10 +416,11 @@ namespace Jalterio.Meltetec
 			// form opened.
 			bool NewAppPourris = (appointment.CodeClient != 0 || appointment.Description != "");		
 			// Action Manager ... we can do either Add or Modify
-			if((NewAppPourris && !(appointment.IsEqualWith(this.appointment))) || (!NewAppPourris && appToSave != null))
+			if((NewAppPourris && !(appointment.IsEqualWith(appToSave))) || (!NewAppPourris && appToSave != null))
 			{
 				MessageBox.Show(((string) this.dic.Definitions["ConcurMessage"]).Replace("/n", "\n"), (string) this.dic.Definitions["Avertissement"], MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.Close();
+				return;
 			}
 			string ErrorMessage;
 			ConcurrencyError appErr = AppointmentManager.CheckConcurrency(appointment, out ErrorMessage);
@@ -427,6 +432,7 @@ namespace Jalterio.Meltetec
 					appointmentChanged(this, new EventArgs());
 				}
 				this.Close();
+				return;
 			}
 			
 			Appointment appointmentToSave = new Appointment();
@@ -1006,6 +1012,7 @@ namespace Jalterio.Meltetec
 		private void comboBoxTypeRdv_SelectedValueChanged(object sender, EventArgs e)
 		{
 			this.initializeClientZone((AppointmentType) this.comboBoxTypeRdv.SelectedItem);
+			this.initializeClient(this.client);
 		}
 		#endregion Methods Windows Forms Designer Generated
 		#region Windows Forms Events Methods

@@ -72,7 +72,9 @@ namespace Jalterio.Meltetec
 
 				appReg.AppointmentChanged += new EventHandler(this.appReg_AppointmentChanged);
 
-				appReg.ShowDialog();
+				// The form has already closed itself when no appointment type can be offered.
+				if (!appReg.IsDisposed)
+					appReg.ShowDialog();
 			
 			}	
 			

@@ -337,7 +337,9 @@ namespace Jalterio.Meltetec
 						app.Client = null;
 					}
 					AppointmentRegisterForm appForm = new AppointmentRegisterForm(app);
-					appForm.ShowDialog();
+					// The form has already closed itself when no appointment type can be offered.
+					if (!appForm.IsDisposed)
+						appForm.ShowDialog();
 				}
 				else
 				{
