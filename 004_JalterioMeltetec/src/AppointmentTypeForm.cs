@@ -193,6 +193,7 @@ namespace Jalterio.Meltetec
 					}
 				}
 				ultraGrid.Update();
+				deleteMode = false;
 
 				this.Cursor = WinForm.Cursors.Default;
 				
@@ -246,6 +247,10 @@ namespace Jalterio.Meltetec
 		{
 			if(ultraGrid.ActiveRow!=null)
 			{
+				if(ultraGrid.ActiveRow.Cells["Commentaire"].Text != textBoxComment.Text)
+				{
+					dataChanged = true;
+				}
 				ultraGrid.ActiveRow.Cells["Commentaire"].Value = textBoxComment.Text;
 			}
 		}
