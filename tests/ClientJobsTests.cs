@@ -139,6 +139,18 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 		[Fact]
+		public void ClientWithAHandTypedCodeIsEditedUnderItsOwnCode()
+		{
+			((SystemParameters)Session.getItem("SystemParameters")).AutoGetClientCode = false;
+			ClientForm form = new ClientForm(true);
+			form.ActiveClient = ClientManager.GetClient2(1);
+			Field<TextBox>(form, "textBoxCity").Text = "Lévis";
+			Call(form, "cmdSave_Click", form, None);
+
+			Assert.Equal("Lévis", ClientManager.GetClient2(1).City);
+		}
+
+		[Fact]
 		public void ClientWithAppointmentsIsDeletedAfterTheStrongerConfirmation()
 		{
 			ClientForm form = new ClientForm(true);

@@ -328,7 +328,7 @@ namespace Jalterio.Meltetec
 		/// <summary>
 		/// Save is refused on validation failure. The country code is set first so the postal code
 		/// and phone rules are checked against the selected country. The uniqueness check runs only
-		/// when codes are typed by hand.
+		/// when a new client's code is typed by hand.
 		/// </summary>
 		private void cmdSave_Click(object sender, System.EventArgs e)
 		{
@@ -339,7 +339,7 @@ namespace Jalterio.Meltetec
 				// In manual mode textBoxClientCode holds the typed code, because
 				// textBoxManualCode_TextChanged copies it there. That lets this check and Save
 				// read one control in both modes.
-				if(!autoGetClientCode && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
+				if(!autoGetClientCode && client == null && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
 				{
 					ShowError(((string)dic.Definitions["DossierUnique"]).Replace("/n","\n"));
 				}
@@ -404,7 +404,15 @@ namespace Jalterio.Meltetec
 					// Enregistre l'information
 					controlsValidation.CountryCode = comboBoxCountry.SelectedValue.ToString();
 					if(controlsValidation.ValidateControls())
-						Save();
+					{
+						if(!autoGetClientCode && client == null && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
+						{
+							ShowError(((string)dic.Definitions["DossierUnique"]).Replace("/n","\n"));
+							e.Cancel = true;
+						}
+						else
+							Save();
+					}
 					else
 					{
 						ShowError(controlsValidation.ErrorMessage);
