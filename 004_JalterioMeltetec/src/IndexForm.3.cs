@@ -49,7 +49,7 @@ namespace Jalterio.Meltetec
                     {
                         specialistContol.Width = 200;
                     }
-                    while (singleMonthCalendar.Width < 175)
+                    if (singleMonthCalendar.Width < 175)
                     {
                         dayAgenda.Width += singleMonthCalendar.Width - 175;
                     }
@@ -543,9 +543,9 @@ namespace Jalterio.Meltetec
                         singleMonthCalendar.Select();
                     }
                 }
-                // Returning true marks the key as handled, so the base class does not process it
+                // Returning true marks the Tab key as handled, so the base class does not process it
                 // while the to-move list has focus.
-                return true;
+                return (keyData & Keys.KeyCode) == Keys.Tab;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
