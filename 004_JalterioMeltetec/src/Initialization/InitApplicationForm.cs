@@ -500,6 +500,8 @@ namespace Jalterio.Meltetec.Initialization
 							this.panelSetupDB3.BackColor = Color.YellowGreen;
 							if (stepState.DbInitialized)
 							{
+								this.panelSetupDB4.BackColor = Color.YellowGreen;
+								stopServerSetup();
 							}
 							else
 							{
