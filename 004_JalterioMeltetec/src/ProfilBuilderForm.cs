@@ -864,6 +864,7 @@ namespace Jalterio.Meltetec
                 // the combo box, so the group comes from the tree node or from the chosen group
                 // name.
                 int groupId = labelValeurGroupeQuestion.Visible ? Convert.ToInt32(groupNode.Tag) : QuestionGroupManager.GetQuestionGroup(comboBoxGroupeQuestion.SelectedItem.ToString()).CodeQuestionGroup;
+                if (!labelValeurGroupeQuestion.Visible) { groupNode = GetNodeByTag(groupId, true); }
                 // The first letter is raised to upper case and the rest is kept as typed, so "age"
                 // is saved as "Age". Substring(0, 1) needs a non-blank title, which
                 // ValidateQuestion checks first.
@@ -1014,7 +1015,7 @@ namespace Jalterio.Meltetec
             else { labelGroupeQuestion.ForeColor = Color.Black; }
 
             //Title is not blank
-            if (textBoxTitre.Text == "") { labelTitre.ForeColor = Color.Red; fieldsOK = false; }
+            if (textBoxTitre.Text.Trim() == "") { labelTitre.ForeColor = Color.Red; fieldsOK = false; }
             else { labelTitre.ForeColor = Color.Black; }
 
             //Statement is not blank
@@ -1079,9 +1080,10 @@ namespace Jalterio.Meltetec
                     }
                     QuestionGroupManager.DeleteQuestionGroup(Convert.ToInt32(groupNode.Tag));
                     
-                    // The group's previous visible node becomes active: either the group above it
-                    // or, when it was a question of that group, its parent group.
-                    ultraTree.ActiveNode = ultraTree.Nodes[0].Nodes.Contains(groupNode.PrevVisibleNode) ? groupNode.PrevVisibleNode : groupNode.PrevVisibleNode.Parent;
+                    // The group's previous visible node becomes active: either the group above it,
+                    // the base node when it was the first group, or, when it was a question of
+                    // that group, its parent group.
+                    ultraTree.ActiveNode = ultraTree.Nodes[0].Nodes.Contains(groupNode.PrevVisibleNode) || groupNode.PrevVisibleNode.Parent == null ? groupNode.PrevVisibleNode : groupNode.PrevVisibleNode.Parent;
                     ultraTree.ActiveNode.Selected = true;
                 }
             }
@@ -1294,9 +1296,9 @@ namespace Jalterio.Meltetec
         //Delete a value in the list of values...
         private void DeleteValueOfList()
         {
-            int codeValueList = QuestionManager.GetQuestion(Convert.ToInt32(ultraTree.SelectedNodes[0].Tag)).CodeValueList;
+            int codeValueList = newQuestionMode ? 0 : QuestionManager.GetQuestion(Convert.ToInt32(ultraTree.SelectedNodes[0].Tag)).CodeValueList;
             // A value already used in saved answers cannot be removed from the list.
-            if (ValueListManager.IsUsedValue(codeValueList, listBoxListeValeur.SelectedItem.ToString()))
+            if (!newQuestionMode && ValueListManager.IsUsedValue(codeValueList, listBoxListeValeur.SelectedItem.ToString()))
             {
                 MessageBox.Show(((string)dic.Definitions["NoSupprMsg"]).Replace("/n", "\n"), (string)dic.Definitions["NoSuppr"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
