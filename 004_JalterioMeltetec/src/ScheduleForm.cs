@@ -600,6 +600,7 @@ namespace Jalterio.Meltetec
 				MoveAppointments(daysList,specialistsList);
 	
 			HideError();
+			deleteMode = false;
 			this.Cursor = Cursors.Default;
 		}
 
