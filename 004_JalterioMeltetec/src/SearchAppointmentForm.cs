@@ -427,12 +427,12 @@ namespace Jalterio.Meltetec
 				DateTime datePrise;
 				// An unchecked picker is sent as DateTime.MinValue (new DateTime()), the value
 				// used for "no bound".
-				if (dateTimePickerFirstDate.Checked==false) datePrise = new DateTime(); else  datePrise = dateTimePickerFirstDate.Value;
+				if (dateTimePickerFirstDate.Checked==false) datePrise = new DateTime(); else  datePrise = dateTimePickerFirstDate.Value.Date;
 				DateTime dateFin;
 				// The last day is inclusive: one day is added so the range ends before midnight of
-				// the following day. Unlike the branch without security, the time part of the
-				// picker is kept here, so both bounds carry the picker's time of day.
-				if (dateTimePickerLastDate.Checked==false) dateFin = new DateTime(); else  dateFin = dateTimePickerLastDate.Value.AddDays(1);	
+				// the following day. As in the branch without security, both bounds are
+				// truncated to midnight.
+				if (dateTimePickerLastDate.Checked==false) dateFin = new DateTime(); else  dateFin = dateTimePickerLastDate.Value.Date.AddDays(1);	
 				
 				ds = SecurityManager.SearchAppointmentToDataSetSecurity(codeUser,firstName,lastName,
 					Telephone,birthDate,codeDossier,codeSpecialiste,appoitmentTypecode,
