@@ -108,7 +108,11 @@ namespace Jalterio.Meltetec
                 {
                     // When the form was opened for a given client, picking a different one is
                     // refused with a warning and nothing is returned.
-                    if ((clientReturned.CodeClient != selectedClient.CodeClient))
+                    if (selectedClient == null)
+                    {
+                        MessageBox.Show((string)dic.Definitions["Concur"], (string)dic.Definitions["Impossible"], MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    else if ((clientReturned.CodeClient != selectedClient.CodeClient))
                     {
                         MessageBox.Show((string)dic.Definitions["DifferentClient"], (string)dic.Definitions["NoModified"], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         selectedClient = null;
