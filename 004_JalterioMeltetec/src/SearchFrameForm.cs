@@ -238,7 +238,7 @@ namespace Jalterio.Meltetec
 		private void ultraGridClients_AfterSelectChange(object sender, Infragistics.Win.UltraWinGrid.AfterSelectChangeEventArgs e)
 		{
 			// Display Comments
-			if (this.ultraGridClients.ActiveRow.Cells["Commentaire"] != null)
+			if (this.ultraGridClients.ActiveRow != null && this.ultraGridClients.ActiveRow.Cells["Commentaire"] != null)
 			{
 				this.labelCommentaires.Text = this.ultraGridClients.ActiveRow.Cells["Commentaire"].Text;
 			}
