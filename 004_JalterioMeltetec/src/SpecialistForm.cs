@@ -219,7 +219,7 @@ namespace Jalterio.Meltetec
 			if (!deleteMode)
 			{
 				Delete();
-				// Delete() leaves the flag set after a confirmed delete, so it is cleared here for
+				// Delete() clears the flag after a confirmed delete, and it is also cleared here for
 				// the next grid-initiated deletion.
 				deleteMode = false;
 				e.Cancel = true;
@@ -243,7 +243,10 @@ namespace Jalterio.Meltetec
 				if (result == DialogResult.Yes)
 				{
 					if(ValidateSpecialist())
+					{
                         Save();
+						e.Cancel = dataChanged;
+					}
 					else e.Cancel = true;
 				}
 				else if (result == DialogResult.Cancel)
@@ -588,6 +591,7 @@ namespace Jalterio.Meltetec
                     }
 
 					ultraGrid.Update();
+					deleteMode = false;
 					
 					//curseur normal
 					Cursor = Cursors.Default;
