@@ -689,7 +689,7 @@ namespace Jalterio.Meltetec
             int nbSelectedAdmin = 0;
             foreach (UltraGridRow Row in this.ultraGrid.Rows)
             {
-                if (((Row.Cells["NomGroupeUsager"].Value).ToString() == (string)dic.Definitions["Administrateur"]))
+                if (Row.Cells["NomGroupeUsager"].Text == (string)dic.Definitions["Administrateur"])
                 {
                     nbAdmin++;
                     if (Row.Selected)
