@@ -50,6 +50,8 @@ namespace Jalterio.Meltetec.BusinessRules{
 		public static Appointment GetFullAppointment(int codeSpecialist, DateTime date, int isToMove)
 		{
 			Appointment appt = GetAppointment(codeSpecialist, date, isToMove);
+			if (appt == null)
+				return null;
 			if (appt.Description == "")
 				appt.Client = ClientManager.GetClient2(appt.CodeClient);
 			appt.Specialist = SpecialistManager.GetSpecialist(appt.CodeSpecialist);
