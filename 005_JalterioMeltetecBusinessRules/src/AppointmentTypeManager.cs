@@ -282,7 +282,7 @@ namespace Jalterio.Meltetec.BusinessRules
 			AppointmentType appType = new AppointmentType(
 				(int)row["TypeRendezVousCodeTypeRendezVous"],
 				!row.IsNull("TypeRendezVousDescription")?(string)row["TypeRendezVousDescription"]:"",
-				new Color ((string)row["TypeRendezVousCodeCouleur"]),
+				!row.IsNull("TypeRendezVousCodeCouleur")?new Color ((string)row["TypeRendezVousCodeCouleur"]):null,
 				!row.IsNull("TypeRendezVousNecessiteClient")?Convert.ToBoolean(row["TypeRendezVousNecessiteClient"]):true
 				);
 			return appType;
