@@ -28,11 +28,12 @@ namespace Jalterio.Meltetec.BusinessRules
 				return null;
 			else
 			{
+				client = dataClient.SelectClient(codeDossier);
 				Rows = client.Tables[0].Select("CodeDossier = " + Convert.ToInt32(codeDossier));
 				if (Rows.Length == 0) return null;
 				Comment comment = new Comment(
-					!Rows[0].IsNull("CodeCommentaire")?(int)client.Tables[0].Rows[0]["CodeCommentaire"]:0,
-					!client.Tables[0].Rows[0].IsNull("Commentaire")?(string)client.Tables[0].Rows[0]["Commentaire"]:null);
+					!Rows[0].IsNull("CodeCommentaire")?(int)Rows[0]["CodeCommentaire"]:0,
+					!Rows[0].IsNull("Commentaire")?(string)Rows[0]["Commentaire"]:null);
 				return new Client((int)Rows[0]["CodeDossier"],
 					!Rows[0].IsNull("Nom")?(string)Rows[0]["Nom"] : null,
 					!Rows[0].IsNull("Prenom") ? (string)Rows[0]["Prenom"] : null,
