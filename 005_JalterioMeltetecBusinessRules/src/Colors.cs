@@ -26,7 +26,7 @@ namespace Jalterio.Meltetec.BusinessRules
                 string code = (string)R["CodeCouleur"];
 
                 // Creates a new color object
-                Color color = new Color((string)R["CodeCouleur"], (string)R["Description"]);
+                Color color = new Color((string)R["CodeCouleur"], R["Description"] == System.DBNull.Value ? string.Empty : (string)R["Description"]);
 
                 // Adds the new color to the list
                 listColors.Add(color);
