@@ -39,6 +39,7 @@ namespace Jalterio.Meltetec.Tests
 		public void NamesAreCapitalised()
 		{
 			Assert.Equal("Jean-Pierre", DataFormating.TransformMajName("jean-pierre"));
+			Assert.Equal("Roy 2e", DataFormating.TransformMajName("roy 2e"));
 		}
 	}
 }

@@ -217,6 +217,8 @@ namespace Jalterio.Meltetec.BusinessRules
                         // Capitalizes the first character
                         if (spaceChar[j] != "" && char.IsLetter(spaceChar[j][0]))
                             returnString += char.ToUpper(spaceChar[j][0]) + spaceChar[j].Substring(1);
+                        else
+                            returnString += spaceChar[j];
 
                         // Add a space after the words that were separated by it excepted for the last one
                         if (j != spaceChar.Length - 1)
