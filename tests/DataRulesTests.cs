@@ -6,7 +6,7 @@ namespace Jalterio.Meltetec.Tests
 {
 	/// <summary>
 	/// Règles de 005 sur lesquelles reposent les fiches client et les rendez-vous : téléphones,
-	/// codes postaux, dates et noms.
+	/// codes postaux, dates, noms et lignes de l'agenda.
 	/// </summary>
 	public class DataRulesTests
 	{
@@ -40,6 +40,12 @@ namespace Jalterio.Meltetec.Tests
 		{
 			Assert.Equal("Jean-Pierre", DataFormating.TransformMajName("jean-pierre"));
 			Assert.Equal("Roy 2e", DataFormating.TransformMajName("roy 2e"));
+		}
+
+		[Fact]
+		public void AgendaRowsFollowTheGreatestCommonFactorOfTheIntervals()
+		{
+			Assert.Equal(5, PGFC.GetPGFC(new[] { 10, 15 }));
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace Jalterio.Meltetec.BusinessRules
             for (int i = 2; i <= rootNum; i++)
             {
                 // In odd mode the extra increment makes i go 3,5,7 instead of 2,3,4.
-                if (impair)
+                if (impair && number % 2 != 0)
                     i++;
 
                 if (number % i == 0)
