@@ -3,8 +3,8 @@
 set -e
 cd "$(dirname "$0")"
 bash install.sh
-dotnet build 004_JalterioMeltetec/JalterioMeltetec.csproj -c Release -nologo -v q
-cd 004_JalterioMeltetec/bin/Release
+dotnet build Jalterio.Meltetec/Jalterio.Meltetec.csproj -c Release -nologo -v q
+cd Jalterio.Meltetec/bin/Release
 export MONO_IOMAP=all
 # Première exécution : le stand-in de SQL Server crée la base et l'état d'installation.
 if [ ! -f Data/Meltetec.db ] && [ -f SqlServer.exe ]; then mono SqlServer.exe setup; fi

@@ -5,7 +5,7 @@ using Xunit;
 namespace Jalterio.Meltetec.Tests
 {
 	/// <summary>
-	/// Règles de 005 sur lesquelles reposent les fiches client et les rendez-vous : téléphones,
+	/// Règles métier sur lesquelles reposent les fiches client et les rendez-vous : téléphones,
 	/// codes postaux, dates, noms et lignes de l'agenda.
 	/// </summary>
 	public class DataRulesTests

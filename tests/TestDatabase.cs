@@ -24,8 +24,8 @@ namespace Jalterio.Meltetec.Tests
 		{
 			string scripts = null;
 			for (DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); scripts == null; folder = folder.Parent)
-				if (Directory.Exists(Path.Combine(folder.FullName, "004_JalterioMeltetec/Data")))
-					scripts = Path.Combine(folder.FullName, "004_JalterioMeltetec/Data");
+				if (Directory.Exists(Path.Combine(folder.FullName, "Jalterio.Meltetec/Data")))
+					scripts = Path.Combine(folder.FullName, "Jalterio.Meltetec/Data");
 			Installation.Setup(scripts, DataFolder);
 			Environment.SetEnvironmentVariable("MELTETEC_DATA", DataFolder);
 		}
