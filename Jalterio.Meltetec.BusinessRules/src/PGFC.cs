@@ -23,15 +23,15 @@ namespace Jalterio.Meltetec.BusinessRules
             Array.Sort(numbers);
 
             ArrayList factors = new ArrayList();
-            bool allPair = false;
+            bool anyOdd = false;
 
             for (int i = 0; i < numbers.Length; i++)
             {
-                // Despite its name, allPair becomes true when any value is odd, so only odd
-                // divisors are tried, since an odd value has no even factor.
+                // anyOdd becomes true when any value is odd. An odd smallest value then has only its
+                // odd divisors tried, since an odd value has no even factor.
                 if (numbers[i] % 2 != 0)
                 {
-                    allPair = true;
+                    anyOdd = true;
                     break;
                 }
             }
@@ -41,7 +41,7 @@ namespace Jalterio.Meltetec.BusinessRules
             {
                 if (j == 0)
                 {
-                    factors = GetFactors(numbers[j], allPair);
+                    factors = GetFactors(numbers[j], anyOdd);
                 }
                 else
                 {
@@ -58,7 +58,7 @@ namespace Jalterio.Meltetec.BusinessRules
         /// Returns the list of the highest integers that can divide a given variable
         /// </summary>
         /// <param name="number">Integer we want to divide by other integers</param>
-        /// <param name="impair">True if only impair integers have to be tried, false if not</param>
+        /// <param name="impair">True if only odd integers have to be tried when the number is odd, false if not</param>
         private static ArrayList GetFactors(int number, bool impair)
         {
             // Divisors are paired around the square root, e.g. 12 gives 1,2,3 and 12,6,4, merged
