@@ -33,7 +33,7 @@ namespace Jalterio.Meltetec.Tests
 			Field<TextBox>(form, "textBoxHomePhone").Text = "418 555-0199";
 		}
 
-		#region J7 Nouveau client
+		#region Nouveau client
 
 		[Fact]
 		public void NewClientIsSavedWithItsFileNumber()
@@ -89,7 +89,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J8 J9 J10 Recherche, modification et suppression d'un client
+		#region Recherche, modification et suppression d'un client
 
 		[Fact]
 		public void ClientIsFoundWithoutAccentsAndPickedForAnAppointment()
@@ -177,7 +177,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J11 Recherche de rendez-vous
+		#region Recherche de rendez-vous
 
 		[Fact]
 		public void AppointmentFoundIsOpenedAndTheAgendaJumpsToIt()
@@ -217,7 +217,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J15 Profil du client
+		#region Profil du client
 
 		/// <summary>
 		/// Un groupe « Santé » de trois questions, comme ProfilBuilderForm les enregistre : oui/non

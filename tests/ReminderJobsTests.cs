@@ -48,7 +48,7 @@ namespace Jalterio.Meltetec.Tests
 			Call(list, "ultraToolbarsManager_ToolClick", manager, new ToolClickEventArgs(manager.Tools[key]));
 		}
 
-		#region J13 Rappels d'un rendez-vous
+		#region Rappels d'un rendez-vous
 
 		[Fact]
 		public void ReminderIsSetOneDayBeforeForTheChosenUserWhoIsThenNoLongerOffered()
@@ -80,7 +80,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J16 Panneau des rappels
+		#region Panneau des rappels
 
 		[Fact]
 		public void DueReminderIsAnnouncedAtStartLeadsToItsAppointmentAndIsSnoozedThenDismissed()
@@ -135,7 +135,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J22 Prochaine plage libre
+		#region Prochaine plage libre
 
 		[Fact]
 		public void NextFreeSlotOfATypeIsSelectedFromTheNextDayAndF3RepeatsTheSearch()

@@ -34,7 +34,7 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 
-		#region J17 Spécialistes
+		#region Spécialistes
 
 		[Fact]
 		public void SpecialistIsAddedUpToTheDemoCapAndDeactivatingFlagsHisFutureAppointments()
@@ -102,7 +102,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J18 Groupes de spécialistes, J19 accès des usagers
+		#region Groupes de spécialistes, accès des usagers
 
 		/// <summary>
 		/// Dialogue de saisie : tape le nom puis OK.
@@ -177,7 +177,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J20 Disponibilités
+		#region Disponibilités
 
 		/// <summary>
 		/// Écran des disponibilités ouvert sur le lundi prochain de Marc Gagnon (10:00-16:00, Consultation).
@@ -252,7 +252,7 @@ namespace Jalterio.Meltetec.Tests
 
 		#endregion
 
-		#region J23 Types de rendez-vous
+		#region Types de rendez-vous
 
 		[Fact]
 		public void AppointmentTypeIsAddedWithItsColourAndComment()
