@@ -22,9 +22,6 @@ namespace Jalterio.Meltetec.BusinessRules
 
             foreach (DataRow R in D.Tables[0].Rows)
             {
-                // Retrieves the code associated to the colors
-                string code = (string)R["CodeCouleur"];
-
                 // Creates a new color object
                 Color color = new Color((string)R["CodeCouleur"], R["Description"] == System.DBNull.Value ? string.Empty : (string)R["Description"]);
 

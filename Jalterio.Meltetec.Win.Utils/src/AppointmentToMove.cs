@@ -215,7 +215,7 @@ namespace Jalterio.Meltetec.Win.Utils
 			tableCell.Trimming=System.Drawing.StringTrimming.EllipsisCharacter;
 			tableCell.TextAlign = ContentAlignment.MiddleCenter;
 			tableCell.NormalAppearance.Borders = new Borders(new Border(Color.Black), BorderSides.Top, default(BorderSides), BorderSides.Bottom);
-			tableCell.Height=(int)20;
+			tableCell.Height=20;
 			tableCell.NormalAppearance.BackColor=Color.FromArgb(223, 223, 223);
 			tableCell.BackColor=Color.FromArgb(223, 223, 223);
 			return tableCell;

@@ -439,9 +439,9 @@ namespace Jalterio.Meltetec.Win.Utils {
 			{
 				if(fullRowSelect)
 				{
-					((TableCell)activateTableCell).ParentRow.DeActivate();
+					activateTableCell.ParentRow.DeActivate();
 				}
-				((TableCell)activateTableCell).DeActivate();
+				activateTableCell.DeActivate();
 			}
 		}
 		public void DeactivateActivateRow()
@@ -613,7 +613,7 @@ namespace Jalterio.Meltetec.Win.Utils {
 			}
 			else
 			{
-				if(activateTableCell!=null && (TableCell)activateTableCell!=(TableCell)sender)
+				if(activateTableCell!=null && activateTableCell!=(TableCell)sender)
 				{
 					activateTableCell.DeActivate();
 				}
