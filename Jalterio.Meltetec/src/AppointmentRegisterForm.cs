@@ -410,7 +410,7 @@ namespace Jalterio.Meltetec
 					return;
 				}
 			}
-			Appointment appToSave = AppointmentManager.GetAppointment(appointment.Specialist.CodeSpecialist, appointment.DateTimeAppointment, 0);
+			Appointment appToSave = AppointmentManager.GetAppointment(appointment.Specialist.CodeSpecialist, appointment.DateTimeAppointment, (int)AppointmentPlaceType.Agenda);
 			
 			// True when the edited appointment already carried a client or a description when the
 			// form opened.

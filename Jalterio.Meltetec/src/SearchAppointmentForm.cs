@@ -321,7 +321,7 @@ namespace Jalterio.Meltetec
 				// relies on the grid's "dd MMMM yyyy" date format parsing back under the current
 				// culture.
 				DateTime appDate = Convert.ToDateTime(this.ultraGridClients.ActiveRow.Cells["Date"].Text+" "+this.ultraGridClients.ActiveRow.Cells["Heure"].Text);
-				Appointment app = AppointmentManager.GetAppointment(int.Parse(this.ultraGridClients.ActiveRow.Cells["CodeSpecialiste"].Text),appDate,0);
+				Appointment app = AppointmentManager.GetAppointment(int.Parse(this.ultraGridClients.ActiveRow.Cells["CodeSpecialiste"].Text),appDate,(int)AppointmentPlaceType.Agenda);
 				// A null result means the appointment no longer exists since the search ran.
 				if ( app != null )
 				{
