@@ -293,8 +293,8 @@ namespace Jalterio.Meltetec
 			
 			// An appointment already stored in this slot means the booking exists. Its client can
 			// no longer be changed, and only then can a reminder be attached.
-			Appointment NewAppointment = AppointmentManager.GetAppointment(this.appointment.CodeSpecialist, appointment.DateTimeAppointment, this.appointment.IsToMove);
-			if (NewAppointment == null)
+			Appointment storedAppointment = AppointmentManager.GetAppointment(this.appointment.CodeSpecialist, appointment.DateTimeAppointment, this.appointment.IsToMove);
+			if (storedAppointment == null)
 		{
 				this.cmdAddAlert.Enabled = false;
 			}
@@ -410,13 +410,13 @@ namespace Jalterio.Meltetec
 					return;
 				}
 			}
-			Appointment appToSave = AppointmentManager.GetAppointment(appointment.Specialist.CodeSpecialist, appointment.DateTimeAppointment, (int)AppointmentPlaceType.Agenda);
+			Appointment storedAppointment = AppointmentManager.GetAppointment(appointment.Specialist.CodeSpecialist, appointment.DateTimeAppointment, (int)AppointmentPlaceType.Agenda);
 			
 			// True when the edited appointment already carried a client or a description when the
 			// form opened.
-			bool NewAppPourris = (appointment.CodeClient != 0 || appointment.Description != "");		
+			bool alreadyBooked = (appointment.CodeClient != 0 || appointment.Description != "");		
 			// Action Manager ... we can do either Add or Modify
-			if((NewAppPourris && !(appointment.IsEqualWith(appToSave))) || (!NewAppPourris && appToSave != null))
+			if((alreadyBooked && !(appointment.IsEqualWith(storedAppointment))) || (!alreadyBooked && storedAppointment != null))
 			{
 				MessageBox.Show(((string) this.dic.Definitions["ConcurMessage"]).Replace("/n", "\n"), (string) this.dic.Definitions["Avertissement"], MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.Close();
@@ -497,7 +497,7 @@ namespace Jalterio.Meltetec
 			// No stored appointment in the slot means this is a creation. After adding it, the
 			// form switches to the state of an existing booking: the client is locked, the type
 			// list is narrowed to the same NeedClient, and the reminder button is enabled.
-			if (appToSave == null)
+			if (storedAppointment == null)
 			{
 				AppointmentManager.AddAppointment(appointmentToSave);
 				this.disableClientModification(); 
