@@ -278,7 +278,9 @@ namespace Jalterio.Meltetec.Win.Utils
 
 					if (((PrintingColumn)columns[j]).Type == PrintingColumnType.Date && !this.data.Tables[0].Rows[i].IsNull(((PrintingColumn)columns[j]).ColumnName))
 					{
-						DrawStringIntoCell(g, (this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName] is DateTime ? ((DateTime)this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName]).ToString("dd MMMM yyyy") : this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName].ToString()), new Point(xCursor, yCursor), cellWidth, HorizontalAlignment.Left, standardFont);
+						// Data copied from a grid holds the displayed text, which is printed as is.
+						object date = this.data.Tables[0].Rows[i][((PrintingColumn)columns[j]).ColumnName];
+						DrawStringIntoCell(g, (date is DateTime ? ((DateTime)date).ToString("dd MMMM yyyy") : date.ToString()), new Point(xCursor, yCursor), cellWidth, HorizontalAlignment.Left, standardFont);
 					}
 					else if (((PrintingColumn)columns[j]).Type == PrintingColumnType.Numeric)
 					{

@@ -339,11 +339,7 @@ namespace Jalterio.Meltetec
 				// In manual mode textBoxClientCode holds the typed code, because
 				// textBoxManualCode_TextChanged copies it there. That lets this check and Save
 				// read one control in both modes.
-				if(!autoGetClientCode && client == null && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
-				{
-					ShowError(((string)dic.Definitions["DossierUnique"]).Replace("/n","\n"));
-				}
-				else
+				if(CheckManualCode())
 				{
 					//Enregistre l'information
 					Save();
@@ -351,6 +347,21 @@ namespace Jalterio.Meltetec
 			}
 			else
 				ShowError(controlsValidation.ErrorMessage);
+		}
+
+		/// <summary>
+		/// Refuses, with the form's message, a code typed by hand for a new client when another
+		/// client already has it. A saved client's code is read-only, so it is not checked.
+		/// </summary>
+		/// <returns>True when the client can be saved under its code.</returns>
+		private bool CheckManualCode()
+		{
+			if(!autoGetClientCode && client == null && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
+			{
+				ShowError(((string)dic.Definitions["DossierUnique"]).Replace("/n","\n"));
+				return false;
+			}
+			return true;
 		}
 
 		private void cmdDelete_Click(object sender, System.EventArgs e)
@@ -405,13 +416,10 @@ namespace Jalterio.Meltetec
 					controlsValidation.CountryCode = comboBoxCountry.SelectedValue.ToString();
 					if(controlsValidation.ValidateControls())
 					{
-						if(!autoGetClientCode && client == null && !ClientManager.CheckCodeClientAffiche(textBoxClientCode.Text))
-						{
-							ShowError(((string)dic.Definitions["DossierUnique"]).Replace("/n","\n"));
-							e.Cancel = true;
-						}
-						else
+						if(CheckManualCode())
 							Save();
+						else
+							e.Cancel = true;
 					}
 					else
 					{
