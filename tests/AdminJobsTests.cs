@@ -117,6 +117,18 @@ namespace Jalterio.Meltetec.Tests
 				// Deux usagers sur trois : il reste une ligne d'ajout.
 				Assert.Equal(3, grid.Rows.Count);
 
+				// Les mots de passe ne se lisent pas dans la grille, ni pendant leur saisie.
+				DataGridView view = Field<DataGridView>(grid, "view");
+				UltraGridRow saved = grid.Rows[0].Cells["CodeUsager"].Text == "reception" ? grid.Rows[0] : grid.Rows[1];
+				Assert.Equal("***", view.Rows[saved.Index].Cells["MotPasse"].FormattedValue);
+				saved.Cells["MotPasse"].Activate();
+				Assert.Equal('*', ((TextBox)view.EditingControl).PasswordChar);
+				view.EditingControl.Text += "2";
+				Call(form, "ultraGrid_CellChange", grid, null);
+				saved.Cells["NomUsager"].Activate();
+				Call(form, "ultraButtonSave_Click", null, EventArgs.Empty);
+				Assert.True(UserManager.IsExistingUser("reception", "rdv2"));
+
 				// Le seul administrateur ne peut pas être supprimé.
 				grid.Rows[0].Selected = true;
 				Call(form, "ultraButtonDelete_Click", null, EventArgs.Empty);

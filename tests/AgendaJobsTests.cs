@@ -79,6 +79,18 @@ namespace Jalterio.Meltetec.Tests
 		}
 
 		[Fact]
+		public void WeekStaysMarkedWhenAnotherOfItsDaysIsChosen()
+		{
+			SingleMonthCalendar calendar = new SingleMonthCalendar();
+			calendar.SwitchView(true);
+			calendar.ShowAndSelectDate(Monday);
+			calendar.ShowAndSelectDate(Monday.AddDays(2));
+
+			foreach (DateTime day in calendar.ActiveDates)
+				Assert.Same(calendar.UltraMonthViewSingle1.CalendarLook.Appearances["activeDayAppearance"], calendar.UltraMonthViewSingle1.CalendarLook.DaysOfYearLook[day].Appearance);
+		}
+
+		[Fact]
 		public void AppointmentIsRegisteredInItsSlot()
 		{
 			DateTime slot = Monday.AddHours(9).AddMinutes(30);
@@ -217,6 +229,26 @@ namespace Jalterio.Meltetec.Tests
 			Assert.Equal(1, Stored(Monday.AddHours(11)).CodeClient);
 			Assert.Equal(0, AppointmentManager.CountAppointmentToMove());
 			Assert.Empty(pane.AppointmentsToMove);
+		}
+
+		[Fact]
+		public void CellTakesItsHoverColourAndImageThenLosesThem()
+		{
+			TableCell cell = new TableCell();
+			cell.ImageList = new ImageList();
+			cell.ImageList.Images.Add(new System.Drawing.Bitmap(1, 1));
+			cell.AppearanceOver.ForeColor = System.Drawing.Color.White;
+			cell.AppearanceOver.ImageIndex = 0;
+			Call(cell, "OnMouseEnter", EventArgs.Empty);
+			Assert.Equal(System.Drawing.Color.White, cell.ForeColor);
+			Assert.Equal(0, cell.ImageIndex);
+			Call(cell, "OnMouseLeave", EventArgs.Empty);
+			Assert.Equal(-1, cell.ImageIndex);
+
+			// Activée sans apparence d'activation, elle garde celle du survol.
+			cell.Activate(false);
+			Call(cell, "OnMouseEnter", EventArgs.Empty);
+			Assert.Equal(0, cell.ImageIndex);
 		}
 	}
 }

@@ -35,6 +35,8 @@ namespace Jalterio.Meltetec.Tests
 
 		private readonly Timer closer = new Timer();
 
+		private System.Runtime.ExceptionServices.ExceptionDispatchInfo failure;
+
 		protected ProgramTest()
 		{
 			Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
@@ -65,7 +67,7 @@ namespace Jalterio.Meltetec.Tests
 					if (form.Modal && OnDialog != null && !seenDialogs.Contains(form))
 					{
 						seenDialogs.Add(form);
-						OnDialog(form);
+						Guard(delegate { OnDialog(form); });
 					}
 					continue;
 				}
@@ -123,9 +125,25 @@ namespace Jalterio.Meltetec.Tests
 		/// Agit sur un dialogue depuis sa propre boucle de messages, hors de la minuterie : les boîtes
 		/// et les dialogues que l'action ouvre à son tour passent ainsi eux aussi par la minuterie.
 		/// </summary>
-		protected static void Later(Form form, MethodInvoker action)
+		protected void Later(Form form, MethodInvoker action)
 		{
-			form.BeginInvoke(action);
+			form.BeginInvoke((MethodInvoker)delegate { Guard(action); });
+		}
+
+		/// <summary>
+		/// Fait l'action d'un dialogue ; son échec, que la boucle de messages perdrait, est rendu à la fin du test.
+		/// </summary>
+		private void Guard(MethodInvoker action)
+		{
+			try
+			{
+				action();
+			}
+			catch (Exception e)
+			{
+				if (failure == null)
+					failure = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e);
+			}
 		}
 
 		/// <summary>
@@ -158,6 +176,8 @@ namespace Jalterio.Meltetec.Tests
 			foreach (Form form in new List<Form>(EnumerateForms()))
 				form.Dispose();
 			base.Dispose();
+			if (failure != null)
+				failure.Throw();
 		}
 	}
 }

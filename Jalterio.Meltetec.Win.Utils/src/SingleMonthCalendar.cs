@@ -238,8 +238,8 @@ namespace Jalterio.Meltetec.Win.Utils
 			DateTime otherDay =(this.activateDay!=null)?activateDay.Date:new DateTime();
 			int iChanged = 0;
 
-			// In week mode, the seven days of the new week are painted active and the seven days
-			// of the previous week are painted normal.
+			// In week mode, each day of the previous week is painted normal before the same day
+			// of the new week is painted active, so a day of the same week stays active.
 			if (weekSelectionMode)
 			{
 				DateTime firstday = GetFirstDayOfWeek(selectedDay.Date);
@@ -249,9 +249,9 @@ namespace Jalterio.Meltetec.Win.Utils
 					
 				for(int i=0; i<7; i++)
 				{
-					this.setActiveDay(firstday.AddDays(i), true);
 					if(otherDay != new DateTime())
 						this.setActiveDay(activeDay.AddDays(i), false);
+					this.setActiveDay(firstday.AddDays(i), true);
 				}
 				iChanged = 1;
 

@@ -598,41 +598,42 @@ namespace Jalterio.Meltetec.Win.Utils
 		}
 
 		/// <summary>
-		/// This method sets ImageIndex from the appearances and never applies ForeColor.
+		/// As in DrawBackColor, empty colours fall through to the next state, and if all are empty
+		/// ForeColor is left unchanged.
 		/// </summary>
 		private void DrawForeColor()
 		{
-			if(this.activated && this.activateAppearance.ImageIndex != -1)
+			if(this.activated && this.activateAppearance != null && this.activateAppearance.ForeColor != Color.Empty)
 			{
-				this.ImageIndex = this.activateAppearance.ImageIndex;
+				this.ForeColor = this.activateAppearance.ForeColor;
 			}
-			else if(this.inMouseOver && this.mouseOverAppearance.ImageIndex != -1)
+			else if(this.inMouseOver && this.mouseOverAppearance != null && this.mouseOverAppearance.ForeColor != Color.Empty)
 			{
-				this.ImageIndex = this.mouseOverAppearance.ImageIndex;
+				this.ForeColor = this.mouseOverAppearance.ForeColor;
 			}
-			else if(this.normalAppearance.ImageIndex != -1)
+			else if(this.normalAppearance != null && this.normalAppearance.ForeColor != Color.Empty)
 			{
-				this.ImageIndex = this.normalAppearance.ImageIndex;
+				this.ForeColor = this.normalAppearance.ForeColor;
 			}
 		}
 
 		/// <summary>
-		/// Unlike DrawBackColor the last branch is unconditional, so the normal appearance's -1
-		/// clears the image.
+		/// Unlike DrawBackColor the last branch is unconditional, so the normal appearance's -1,
+		/// or no normal appearance, clears the image.
 		/// </summary>
 		private void DrawImage()
 		{
-			if(activated && this.activateAppearance.ImageIndex != -1)
+			if(activated && this.activateAppearance != null && this.activateAppearance.ImageIndex != -1)
 			{
 				this.ImageIndex = this.activateAppearance.ImageIndex;
 			}
-			else if(inMouseOver && this.mouseOverAppearance.ImageIndex != -1)
+			else if(inMouseOver && this.mouseOverAppearance != null && this.mouseOverAppearance.ImageIndex != -1)
 			{
 				this.ImageIndex = this.mouseOverAppearance.ImageIndex;
 			}
 			else
 			{
-				this.ImageIndex = this.normalAppearance.ImageIndex;
+				this.ImageIndex = this.normalAppearance != null ? this.normalAppearance.ImageIndex : -1;
 			}
 		}
 	}

@@ -274,6 +274,11 @@ namespace Jalterio.Meltetec
             this.ultraGrid.DisplayLayout.Bands[0].Columns["PrenomUsager"].FieldLen = 50;
             this.ultraGrid.DisplayLayout.Bands[0].Columns["MotPasse"].FieldLen = 15;
 
+            // Passwords are masked in the grid, as in the login form.
+            Infragistics.Win.UltraWinEditors.UltraTextEditor passwordEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            passwordEditor.PasswordChar = '*';
+            this.ultraGrid.DisplayLayout.Bands[0].Columns["MotPasse"].EditorControl = passwordEditor;
+
             // DropDownList limits the group and specialist cells to their value list items.
             this.ultraGrid.DisplayLayout.Bands[0].Columns["NomGroupeUsager"].Style = ColumnStyle.DropDownList;
             this.ultraGrid.DisplayLayout.Bands[0].Columns["Specialiste"].Style = ColumnStyle.DropDownList;

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
@@ -320,6 +321,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private string format;
 		private ColumnStyle style;
 		private Infragistics.Win.ValueList valueList;
+		private Control editorControl;
 		internal int index;
 
 		internal UltraGridColumn(UltraGrid grid, string key)
@@ -383,6 +385,16 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return valueList; }
 			set { valueList = value; Changed(true); }
 		}
+
+		/// <summary>Contrôle dont les cellules prennent l'éditeur (une zone de texte à caractère de mot de passe masque leur texte).</summary>
+		public Control EditorControl
+		{
+			get { return editorControl; }
+			set { editorControl = value; Changed(false); }
+		}
+
+		/// <summary>Caractère qui masque le texte des cellules, celui de la zone de texte <see cref="EditorControl"/> ('\0' : aucun).</summary>
+		internal char PasswordChar { get { return editorControl is TextBox ? ((TextBox)editorControl).PasswordChar : '\0'; } }
 
 		/// <summary>Vrai si la colonne s'édite par une case à cocher.</summary>
 		internal bool IsCheckBox { get { return style == ColumnStyle.CheckBox; } }

@@ -846,11 +846,17 @@ namespace Infragistics.Win.UltraWinGrid
 				CellChange(this, new CellEventArgs(rows[current.RowIndex].Cells[current.ColumnIndex]));
 		}
 
-		/// <summary>Couleurs des lignes sélectionnées.</summary>
+		/// <summary>Texte masqué des colonnes à mot de passe, et couleurs des lignes sélectionnées.</summary>
 		private void ViewFormatting(DataGridViewCellFormattingEventArgs e)
 		{
 			if (e.RowIndex < 0 || e.RowIndex >= rows.Count)
 				return;
+			char passwordChar = e.ColumnIndex >= 0 && e.ColumnIndex < layout.Bands[0].Columns.Count ? layout.Bands[0].Columns[e.ColumnIndex].PasswordChar : '\0';
+			if (passwordChar != '\0' && e.Value is string)
+			{
+				e.Value = new string(passwordChar, ((string)e.Value).Length);
+				e.FormattingApplied = true;
+			}
 			UltraGridRow row = rows[e.RowIndex];
 			if (selected.Rows.list.Contains(row))
 			{
@@ -936,11 +942,21 @@ namespace Infragistics.Win.UltraWinGrid
 				ActivateCell(rows[row].Cells[(int)visible[position]]);
 		}
 
-		/// <summary>Éditeur affiché : longueur maximale de la colonne, et ses touches et changements renvoyés à la grille.</summary>
+		/// <summary>Éditeur affiché : longueur maximale et caractère de mot de passe de la colonne, et ses touches et changements renvoyés à la grille.</summary>
 		private void HookEditor(Control editor)
 		{
 			if (editor is TextBox && activeCell != null)
+			{
 				((TextBox)editor).MaxLength = activeCell.Column.FieldLen > 0 ? activeCell.Column.FieldLen : 32767;
+				((TextBox)editor).PasswordChar = activeCell.Column.PasswordChar;
+				// La vue a donné à l'éditeur le texte masqué : il reçoit la valeur elle-même.
+				if (activeCell.Column.PasswordChar != '\0')
+				{
+					syncing++;
+					editor.Text = FormatValue(activeCell.Column, activeCell.Value).ToString();
+					syncing--;
+				}
+			}
 			if (editor == null || hookedEditors.Contains(editor))
 				return;
 			hookedEditors.Add(editor);
